@@ -1,0 +1,7 @@
+namespace TaichiHome.Models
+{
+    public interface IModelFactory
+    {
+        IModels CreateInstance(App app, ModelName name);
+    }
+}

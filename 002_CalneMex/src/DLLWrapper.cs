@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace CalneMex
+{
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public delegate void WAVES_CALLBACK_PRESET_CHANGED(int nOutputMode, int nSoundMode, IntPtr pUserData);
+
+    public class DLLWrapper
+    {
+        [DllImport("kernel32", SetLastError = true)]
+        public static extern IntPtr LoadLibrary(string lpLibName);
+
+        [DllImport("kernel32", SetLastError = true)]
+        public static extern IntPtr GetProcAddress(IntPtr hModule,
+                                                    string lpProcName);
+
+        [DllImport("kernel32", SetLastError = true)]
+        public static extern bool FreeLibrary(IntPtr hModule);
+
+        public static Delegate GetFunctionAddress(IntPtr dllModule, string functionName, Type t)
+        {
+            IntPtr address = GetProcAddress(dllModule, functionName);
+
+            if (address == IntPtr.Zero)
+            {
+                return null;
+            }
+
+            return Marshal.GetDelegateForFunctionPointer(address, t);
+        }
+
+        public static Delegate GetDelegateFromIntPtr(IntPtr address, Type t)
+        {
+            if (address == IntPtr.Zero)
+            {
+                return null;
+            }
+            return Marshal.GetDelegateForFunctionPointer(address, t);
+        }
+
+        public static Delegate GetDelegateFromIntPtr(int address, Type t)
+        {
+            if (address == 0)
+            {
+                return null;
+            }
+            return Marshal.GetDelegateForFunctionPointer(new IntPtr(address), t);
+        }
+    };
+}
