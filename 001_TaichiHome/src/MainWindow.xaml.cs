@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ExtendedStartMenu;
-using ExtendedStartMenu.ViewModel;
 using System.Windows.Threading;
 using System.Windows.Interop;
 using TaichiHome.Controls;
@@ -59,7 +57,7 @@ namespace TaichiHome
         private Guid GUID_ACDC_POWER_SOURCE = new Guid(0x5D3E9A59, 0xE9D5, 0x4B00, 0xA6, 0xBD, 0xFF, 0x34, 0xFF, 0x51, 0x65, 0x48);
         private Guid GUID_BATTERY_PERCENTAGE_REMAINING = new Guid(0xA7AD8041, 0xB45A, 0x4CAE, 0x87, 0xA3, 0xEE, 0xCB, 0xB4, 0x68, 0xA9, 0xE1);
         private Guid GUID_POWERSCHEME_PERSONALITY = new Guid(0x245D8541, 0x3943, 0x4422, 0xB0, 0x25, 0x13, 0xA7, 0x84, 0xF6, 0x79, 0xB7);
-        private Guid GUID_VIDEO_ADAPTIVE_DISPLAY_BRIGHTNESS = new Guid(0xFBD9F166, 0x95CD, 0x4775, 0xBA, 0x44, 0xed, 0x63, 0x9d, 0x65, 0xea, 0xb8);
+        private Guid GUID_VIDEO_ADAPTIVE_DISPLAY_BRIGHTNESS = new Guid(0xFBD9AA66, 0x9553, 0x4097, 0xBA, 0x44, 0xED, 0x6E, 0x9D, 0x65, 0xEA, 0xB8);
 
         private object thisLock = new Object();
 
@@ -137,6 +135,7 @@ namespace TaichiHome
             RegisterForPowerNotifications();
             HwndSource source = HwndSource.FromHwnd(hwnd);
             source.AddHook(WndProc);            
+            AddMemberMessageHook(hwnd);
             _timer = new System.Timers.Timer();
             _timer.Interval = 10;
             _timer.Elapsed += new System.Timers.ElapsedEventHandler(_timer_Elapsed);
@@ -261,6 +260,10 @@ namespace TaichiHome
                         DelayLaunchApp.Start();
                         LaunchApp_Event();
                     }
+                    break;
+                case ATK_AMBITENT_STATUS_HOTKEY:
+                    if (AmbientStatusChangeEvent != null)
+                        AmbientStatusChangeEvent();
                     break;
                 default:
                     break;
@@ -578,6 +581,8 @@ namespace TaichiHome
         {
             if (e.Key == Key.Escape)
             {
+                if (KeyPressESCEvent != null)
+                    KeyPressESCEvent();
                 SetClose();
                 return;
             }

@@ -114,6 +114,8 @@ namespace SysaVex
             if(!(bool)pATPDLL_GetDrvLoadStatus())
             {
                 Console.WriteLine("Driver is not loaded.");
+                DLLWrapper.FreeLibrary(hTPLib);
+                hTPLib = IntPtr.Zero;
                 return false;
             }
                 
@@ -121,6 +123,8 @@ namespace SysaVex
             if(!(bool)pATPDLL_BriveriaTPHwInit())
             {
                 Console.WriteLine("TP HW init fail.");
+                DLLWrapper.FreeLibrary(hTPLib);
+                hTPLib = IntPtr.Zero;
                 return false;
             }
 
@@ -178,12 +182,12 @@ namespace SysaVex
             int nTPStatus = 0;
             if (tpStatus == TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
             { 
-                nTPStatus = 0;
+                nTPStatus = 1;
             }
             else
             if (tpStatus == TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_OFF)
             { 
-                nTPStatus = 1;
+                nTPStatus = 0;
             }
             else
             { 

@@ -45,11 +45,10 @@ namespace AppVisibility
         MAV_APP_VISIBLE = 0x00000002,
     }
 
-    #endregion
-
-    #region Temporary Delegates
-
-    public delegate Boolean EnumMonitorsDelegate(IntPtr hMonitor, IntPtr hdcMonitor, ref Rect lprcMonitor, IntPtr dwData);
+    public enum CLSCTX : uint
+    {
+        INPROC_SERVER = 0x1
+    }
 
     #endregion
 
@@ -78,6 +77,17 @@ namespace AppVisibility
 
     public static class User32
     {
+        public delegate Boolean EnumMonitorsDelegate(IntPtr hMonitor, IntPtr hdcMonitor, ref Rect lprcMonitor, IntPtr dwData);
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct Rect
+        {
+            public int left;
+            public int top;
+            public int right;
+            public int bottom;
+        }
+
         // https://msdn.microsoft.com/en-us/library/dd145062.aspx
         [DllImport("user32.dll", EntryPoint = "EnumDisplayMonitors")]
         public static extern Boolean EnumDisplayMonitors(IntPtr hdc, IntPtr lprcClip, EnumMonitorsDelegate lpfnEnum, IntPtr dwData);
@@ -85,6 +95,17 @@ namespace AppVisibility
         // https://msdn.microsoft.com/en-us/library/dd144901(v=vs.85).aspx
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
         public static extern bool GetMonitorInfo(IntPtr hmonitor, ref MONITORINFOEX info);
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    public struct MONITORINFOEX
+    {
+        public int cbSize;
+        public User32.Rect rcMonitor;
+        public User32.Rect rcWork;
+        public uint dwFlags;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string szDevice;
     }
 
     #endregion
@@ -132,6 +153,20 @@ namespace TaichiHome
         DesignMode = 0x00000001,
         NoErrorUI = 0x00000002,
         NoSplashScreen = 0x00000004
+    }
+
+    /// <summary>
+    /// COM calls these methods by vtable slot, so the members must keep exactly this order and
+    /// signature, and the Guid must match the native interface.
+    /// </summary>
+    [ComImport, Guid("2e941141-7f97-4756-ba1d-9decde894a3d"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IApplicationActivationManager
+    {
+        // Activates the specified immersive application for the "Launch" contract, passing the provided arguments
+        // string into the application.  Callers can obtain the process Id of the application instance fulfilling this contract.
+        IntPtr ActivateApplication([In] String appUserModelId, [In] String arguments, [In] ActivateOptions options, out UInt32 processId);
+        IntPtr ActivateForFile([In] String appUserModelId, [In] IntPtr itemArray, [In] String verb, out UInt32 processId);
+        IntPtr ActivateForProtocol([In] String appUserModelId, [In] IntPtr itemArray, out UInt32 processId);
     }
 
     [ComImport, Guid("45BA127D-10A8-46EA-8AB7-56EA9078943C")]

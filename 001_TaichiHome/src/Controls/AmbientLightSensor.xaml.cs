@@ -135,6 +135,7 @@ namespace TaichiHome.Controls
         void switchTransparentBTN_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             AmbientLightSensorStatusCTRL.AmbientLightSensorOn = !AmbientLightSensorStatusCTRL.AmbientLightSensorOn;
+            AmbientLightSensorStatusCTRL_AmbientLightSensorChangeEvent();
         }
 
         void RootWindow_IsVisibleChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)

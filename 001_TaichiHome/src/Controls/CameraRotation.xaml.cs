@@ -99,6 +99,7 @@ namespace TaichiHome.Controls
         void switchTransparentBTN_Click(object sender, RoutedEventArgs e)
         {
             CameraRotationStatusCTRL.CameraRotationOn = !CameraRotationStatusCTRL.CameraRotationOn;
+            CameraRotationStatusCTRL_CameraRotationChangeEvent();
         }
 
         /// <summary>

@@ -15,7 +15,6 @@ using System.Windows.Threading;
 
 using System.Xml.Serialization;
 
-using LocationServices;
 
 
 

@@ -3,11 +3,9 @@
  * shows a DualCursorLauncher as a modal window. One instance is reused until it closes. Pressing
  * Escape on the root window also turns dual cursor off.
  */
-using BRIVERIA_SDK;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using TaichiHome.Service;
 
 namespace TaichiHome.Controls
 {

@@ -15,21 +15,9 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows;
 using DisplaySwitch;
-using EGStation.Methods.WinApi;
-using TaichiSDK;
 using System.Diagnostics;
 using System.Windows.Forms;
 using TaichiHome.Methods.WinApi;
-using BRIVERIAModuleAPI;
-using ANA.Control;
-using ANA.Helper;
-using ANA.Helper.DisplaySwitch;
-using ANA.Helper.Log;
-using ANA.Helper.Taichi.TaichiDLL;
-using ANA.Helper.WinApi88;
-using BRIVERIA_Console.WinApi;
-using EGStation.Methods;
-using TaichiTool;
 
 namespace TaichiHome.Controls
 {

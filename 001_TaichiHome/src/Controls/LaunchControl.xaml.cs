@@ -4,12 +4,9 @@
  * front and back faces are SettingFrontSideControl instances pointing at pack URIs under the
  * Images folder, and appends it to mainGrid. AppPath is only stored; nothing shown here reads it.
  */
-using BRIVERIA_Console;
 using ContentControl3DLib;
 using System.Windows;
 using System.Windows.Controls;
-using TaichiUtility;
-using TaichiHome.Service;
 
 namespace TaichiHome.Controls
 {

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.ComponentModel;
 using System;
 using System.Threading;
-using TaichiHome.Resource;
 using CalneMex;
 
 namespace TaichiHome.Controls

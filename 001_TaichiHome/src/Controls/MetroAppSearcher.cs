@@ -13,7 +13,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Xml;
-using TaichiHome.Service;
 using Windows.ApplicationModel;
 using Windows.Management.Deployment;
 
@@ -41,7 +40,7 @@ namespace TaichiHome.Controls
         /// Maps display name to "FamilyName!AppId". It is rebuilt from scratch on every
         /// GetInstalledMetroAppList call and never merged.
         /// </summary>
-        Dictionary<string, string> _appList;
+        internal Dictionary<string, string> _appList;
         int index;
 
         public void GetInstalledMetroAppList()
@@ -184,7 +183,7 @@ namespace TaichiHome.Controls
                         // Grants the activated app's process permission to bring its window to the
                         // front over this console.
                         Win32Api.CoAllowSetForegroundWindow(implementation, IntPtr.Zero);
-                        IntPtr tmp = implementation.ActivateApplication(appUserModelId, null, ActivateOptions.None, out pid);
+                        IntPtr tmp = implementation.ActivateApplication(appUserModelId, null, TaichiHome.ActivateOptions.None, out pid);
 
                         Marshal.ReleaseComObject(implementation);
                         Marshal.Release(hNativeObject);
@@ -335,20 +334,6 @@ namespace TaichiHome.Controls
             }
 
             return id;
-        }
-
-        /// <summary>
-        /// COM calls these methods by vtable slot, so the members must keep exactly this order and
-        /// signature, and the Guid must match the native interface.
-        /// </summary>
-        [ComImport, Guid("2e941141-7f97-4756-ba1d-9decde894a3d"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-        interface IApplicationActivationManager
-        {
-            // Activates the specified immersive application for the "Launch" contract, passing the provided arguments
-            // string into the application.  Callers can obtain the process Id of the application instance fulfilling this contract.
-            IntPtr ActivateApplication([In] String appUserModelId, [In] String arguments, [In] ActivateOptions options, out UInt32 processId);
-            IntPtr ActivateForFile([In] String appUserModelId, [In] IntPtr itemArray, [In] String verb, out UInt32 processId);
-            IntPtr ActivateForProtocol([In] String appUserModelId, [In] IntPtr itemArray, out UInt32 processId);
         }
     }
 }

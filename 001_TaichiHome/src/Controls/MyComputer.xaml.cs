@@ -7,7 +7,6 @@
 using System;
 using System.Windows.Controls;
 using System.Windows.Input;
-using TaichiHome.Service;
 
 namespace TaichiHome.Controls
 {

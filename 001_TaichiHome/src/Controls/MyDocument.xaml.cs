@@ -4,7 +4,6 @@
  */
 using System.Windows.Controls;
 using System.Windows.Input;
-using TaichiHome.Service;
 
 namespace TaichiHome.Controls
 {

@@ -8,7 +8,6 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using TaichiHome.Service;
 
 namespace TaichiHome.Controls
 {

@@ -8,14 +8,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Diagnostics;
-using TaichiHome.Controls.ChangePageWidget;
-using TaichiHome.Controls.LanguageWidget;
 using System.IO;
 using System.ServiceProcess;
 using System.Security.Principal;
 using System.Windows.Automation;
 using TaichiHome.Controls;
-using TaichiHome.Class;
 
 namespace TaichiHome.Controls
 {

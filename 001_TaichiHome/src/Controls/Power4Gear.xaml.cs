@@ -78,6 +78,9 @@ namespace TaichiHome.Controls
 
             //bool return GetPowerScheme()
             public bool bIsPowerSavingScheme;
+
+            //string return GetStandByTime()
+            public string strStandByTime;
         }
 
         /// <summary>
@@ -161,7 +164,7 @@ namespace TaichiHome.Controls
             }
 
             // Get Stand Time 
-            GetStandByTime();
+            result.strStandByTime = GetStandByTime();
             RegisterFileSystemWatcher();
 
             result.bIsP4GInstalled = bIsP4Ginstalled;
@@ -181,6 +184,7 @@ namespace TaichiHome.Controls
             // The cast cannot yield null after a normal completion, because DoWork always sets a
             // P4GBackgroundResult.
             result = e.Result as P4GBackgroundResult;
+            StandResultTBK.Text = result.strStandByTime;
             
             //P4G有安裝, 則開啟整個Window
             if (result.bIsP4GInstalled)

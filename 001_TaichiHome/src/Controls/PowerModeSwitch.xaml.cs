@@ -110,7 +110,7 @@ namespace TaichiHome.Controls
         /// </summary>
         private void PowerModeSwitchStatusCTRL_PowerModeSwitchChangeEvent()
         {
-            if (ATKHelper.GetDockingStatus() == ATKMethods.DOCKING_STATUS.DS_UNDOCKED)
+            if (ATKHelper.GetDockingStatus() == ATKMethods.DOCKING_STATUS.DS_DISCONNECTED)
             {
                 if (this.PowerModeSwitchStatusCTRL.PowerModeSwitchOn)
                 {
@@ -170,7 +170,7 @@ namespace TaichiHome.Controls
 
                 // The switch is usable only when undocked and on battery; on mains power it shows
                 // notebook mode, and when docked it shows tablet mode, both disabled.
-                if (this._dockingStatus == ATKMethods.DOCKING_STATUS.DS_UNDOCKED)//UNDOCKED
+                if (this._dockingStatus == ATKMethods.DOCKING_STATUS.DS_DISCONNECTED)//UNDOCKED
                 {
                     if (BatteryUpModeSwitch)//ON
                     {
@@ -277,7 +277,7 @@ namespace TaichiHome.Controls
         {
             this.PowerModeSwitchStatusCTRL.EnableControl(false, App.DisabledOpacity);
             Thread.Sleep(2000);
-            if (this._dockingStatus == ATKMethods.DOCKING_STATUS.DS_UNDOCKED && !StaticTools.ACPowerMode)
+            if (this._dockingStatus == ATKMethods.DOCKING_STATUS.DS_DISCONNECTED && !StaticTools.ACPowerMode)
             {
                 this.PowerModeSwitchStatusCTRL.EnableControl(true, App.EnabledOpacity);
             }

@@ -30,7 +30,7 @@ using TaichiHome;
 using TaichiHome.Controls;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
-using CoreAudioApi;
+using NAudio.CoreAudioApi;
 using System.Timers;
 using Timer = System.Timers.Timer;
 namespace TaichiHome.Controls
@@ -279,7 +279,7 @@ namespace TaichiHome.Controls
 			StaticTools.RootWindow.BrightnessChangeEvent += RootWindow_BrightnessChangeEvent;
 			StaticTools.RootWindow.AmbientStatusChangeEvent += RootWindow_AmbientStatusChangeEvent;
 			StaticTools.RootWindow.RootWindowsCloseEvent += RootWindow_RootWindowsCloseEvent;
-			StaticTools.RootWindow.BatteryChangeEvent += RootWindow_BatteryChangeEvent;
+			StaticTools.RootWindow.ACDCPowerChangeEvent += () => RootWindow_BatteryChangeEvent(true);
 			sliderAudio.ValueChanged += sliderAudio_ValueChanged;
 			sliderBrightness.ValueChanged += sliderBrightness_ValueChanged;
 			// Setting Enabled and then calling Stop leaves the timer idle.
@@ -512,7 +512,7 @@ namespace TaichiHome.Controls
 				MMDeviceEnumerator mMDeviceEnumerator = new MMDeviceEnumerator();
 				// Binds to the current default multimedia render device only. A device selected
 				// later as default is not followed.
-				device = mMDeviceEnumerator.GetDefaultAudioEndpoint(EDataFlow.eRender, ERole.eMultimedia);
+				device = mMDeviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
 				device.AudioEndpointVolume.OnVolumeNotification += AudioEndpointVolume_OnVolumeNotification;
 			}
 			catch (Exception)

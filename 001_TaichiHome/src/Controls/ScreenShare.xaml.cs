@@ -11,7 +11,6 @@ namespace TaichiHome.Controls
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using TaichiHome.Utility;
     using System.IO;
     using System.Management;
 

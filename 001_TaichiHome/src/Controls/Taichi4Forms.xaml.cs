@@ -8,7 +8,7 @@
  * click.
  */
 using DisplaySwitch;
-using Methods;
+using TaichiHome.Methods;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -92,7 +92,7 @@ namespace TaichiHome.Controls
             // The state is read once before branching, so each button is compared with the mode
             // active at click time. For example, in EXTEND a click on extendedBtn does nothing,
             // while a click on mirrorBtn with CloneModeLock false requests DUPLICATE.
-            EDisplayState edisplayState = WinApi.User_32.GetStates();
+            EDisplayState edisplayState = Methods.WinApi.User_32.GetStates();
             if (selectBtn == notebookBtn)
             {
                 if (_parentControl.NoteBookModeLock == false && edisplayState != EDisplayState.PC_SCREEN_ONLY)

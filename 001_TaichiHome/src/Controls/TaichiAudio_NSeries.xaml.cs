@@ -438,16 +438,4 @@ namespace TaichiHome.Controls
             Run();
         }
     }
-
-    /// <summary>
-    /// Carries the values from DoWork to the completion handler. bIsSupportMaxxAudio stays false
-    /// unless the manager was initialized during the run.
-    /// </summary>
-    internal class MaxxAudioBackgroundResult
-    {
-        public bool bIsSupportMaxxAudio;
-        public bool bIsAudioOn;
-        public int nSoundMode;
-        public string strAudioType = "";
-    }
 }

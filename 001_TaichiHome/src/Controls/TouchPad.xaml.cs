@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Input;
-using Briveria.Framework;
 using SysaVex;
 using System.Windows.Threading;
 using ATKMethods;
@@ -83,8 +82,8 @@ namespace TaichiHome.Controls
             
             if (bTouchPadAvailable)
             {
-                // Any status other than TPS_DISABLED, including TPS_NONE, shows the switch as ON.
-                if (tpControl.BriveriaTPStatusRead() == TouchPadControl.TOUCHPAD_STATUS.TPS_DISABLED)
+                // Any status other than BRIVERIA_TP_STATUS_OFF, including BRIVERIA_TP_ERROR, shows the switch as ON.
+                if (tpControl.BriveriaTPStatusRead() == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_OFF)
                 {
                     TouchPadStatusCTRL.TouchPadON = false;
                 }
@@ -130,7 +129,7 @@ namespace TaichiHome.Controls
         {
             if (StaticTools.RootWindow.IsVisible)
             {
-                TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.TPS_NONE;
+                TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
                 bool bTouchPadAvailable = false;
                 if (_touchpadOperation != null)
                 {
@@ -146,9 +145,9 @@ namespace TaichiHome.Controls
                     if (newStatus != _touchPadStatus)
                     {
                         _touchPadStatus = newStatus;
-                        // Only TPS_ENABLED shows ON here, unlike UpdateTileStatus, where only
-                        // TPS_DISABLED shows OFF.
-                        if (newStatus == TouchPadControl.TOUCHPAD_STATUS.TPS_ENABLED)
+                        // Only BRIVERIA_TP_STATUS_ON shows ON here, unlike UpdateTileStatus, where only
+                        // BRIVERIA_TP_STATUS_OFF shows OFF.
+                        if (newStatus == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                         {
                             TouchPadStatusCTRL.TouchPadON = true;
                         }
@@ -183,7 +182,7 @@ namespace TaichiHome.Controls
 
         private void _TouchPadStatusControlTimer_Tick(object sender, EventArgs e)
         {
-            TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.TPS_NONE;
+            TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
             bool bTouchPadAvailable = false;
             if (_touchpadOperation != null)
             {
@@ -197,7 +196,7 @@ namespace TaichiHome.Controls
                 if (newStatus != _touchPadStatus)
                 {
                     _touchPadStatus = newStatus;
-                    if (newStatus == TouchPadControl.TOUCHPAD_STATUS.TPS_ENABLED)
+                    if (newStatus == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                     {
                         TouchPadStatusCTRL.TouchPadON = true;
                     }
@@ -241,7 +240,7 @@ namespace TaichiHome.Controls
         /// </summary>
         void TouchPadStatusCTRL_TouchPadChangeEvent()
         {
-            TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.TPS_NONE;
+            TouchPadControl.TOUCHPAD_STATUS newStatus = TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
             bool bTouchPadAvailable = false;
             if (_touchpadOperation != null)
             {
@@ -255,11 +254,11 @@ namespace TaichiHome.Controls
                 // switch where the user put it.
                 newStatus = tpControl.BriveriaTPStatusSwitch();
 
-                if (newStatus == TouchPadControl.TOUCHPAD_STATUS.TPS_ENABLED)
+                if (newStatus == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                 {
                     TouchPadStatusCTRL.TouchPadON = true;
                 }
-                else if (newStatus == TouchPadControl.TOUCHPAD_STATUS.TPS_DISABLED)
+                else if (newStatus == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_OFF)
                 {
                     TouchPadStatusCTRL.TouchPadON = false;
                 }

@@ -7,7 +7,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using System.Windows.Interop;
 
-using Briveria.Framework;
 using ATKMethods;
 using IniFileControl = ATKMethods.IniFileControl;
 using CalneMex;
@@ -40,7 +39,7 @@ namespace TaichiHome.Controls
                 bTouchPadAvailable = tpControl.LoadBriveriaTPLibrary();
             }
 
-            if (ATKHelper.GetDockingStatus() == BRIVERIADockingStatus.BriveriaDockDocking
+            if (ATKHelper.GetDockingStatus() == DOCKING_STATUS.DS_CONNECTED
                 && bTouchPadAvailable != false)
             {
                 bTouchPadAvailable = true;

@@ -7,7 +7,6 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using System.Windows.Interop;
 
-using Briveria.Framework;
 using ATKMethods;
 using IniFileControl = ATKMethods.IniFileControl;
 using CalneMex;

@@ -3,7 +3,6 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
-using Briveria.Framework;
 using System.IO;
 
 namespace TaichiHome.Controls

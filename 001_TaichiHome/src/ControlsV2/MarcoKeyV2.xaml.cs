@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using TaichiHome.Widget.Dialog;
 
 namespace TaichiHome.ControlsV2
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using TaichiHome.Widget.Dialog;
 using System.IO;
 using System.Security.Permissions;
 using Microsoft.Win32;

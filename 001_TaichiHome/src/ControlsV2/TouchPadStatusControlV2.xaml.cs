@@ -84,6 +84,9 @@ namespace TaichiHome.ControlsV2
         public TouchPadStatusControlV2()
         {
             this.InitializeComponent();
+            ButtonSwitchImage.MouseLeave += new MouseEventHandler(ButtonSwitchImage_MouseLeave);
+            ButtonSwitchImage.MouseLeftButtonUp += new MouseButtonEventHandler(ButtonSwitchImage_LeftButtonUp);
+            ButtonSwitchImage.MouseLeftButtonDown += new MouseButtonEventHandler(ButtonSwitchImage_LeftButtonDown);
             ButtonSwitchImage.MouseMove += new MouseEventHandler(ButtonSwitchImage_MouseMove);
             ButtonSwitchImage.MouseLeftButtonUp += new MouseButtonEventHandler(ControlMouseLeftButtonUp);
             this.MouseLeftButtonUp += new MouseButtonEventHandler(ControlMouseLeftButtonUp);

@@ -69,7 +69,7 @@ namespace TaichiHome.ControlsV2
             if (tpAvailable)
             {
                 // Any status other than DISABLED, including UNKNOWN, shows the switch as on.
-                if (tpControl.BriveriaTPStatusRead() == SysaVex.TouchPadControl.TOUCHPAD_STATUS.DISABLED)
+                if (tpControl.BriveriaTPStatusRead() == SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_OFF)
                 {
                     TouchPadStatusCTRL.TouchPadON = false;
                 }
@@ -118,7 +118,7 @@ namespace TaichiHome.ControlsV2
             {
                 //Run this when on Touchpad UI is visible !
                 //Get the current touchpad status
-                SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.UNKNOWN;
+                SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
                 bool tpAvailable = false;
                 if (_touchpadOperation != null)
                 {
@@ -134,7 +134,7 @@ namespace TaichiHome.ControlsV2
                         _touchPadStatus = tp_status;
                         // Here only ENABLED counts as on; UNKNOWN shows as off, unlike
                         // UpdateTileStatus.
-                        if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.ENABLED)
+                        if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                         {
                             TouchPadStatusCTRL.TouchPadON = true;
                         }
@@ -174,7 +174,7 @@ namespace TaichiHome.ControlsV2
         /// </summary>
         private void _TouchPadStatusControlTimer_Tick(object sender, EventArgs e)
         {
-            SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.UNKNOWN;
+            SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
             bool tpAvailable = false;
             if (_touchpadOperation != null)
             {
@@ -186,7 +186,7 @@ namespace TaichiHome.ControlsV2
                 if (tp_status != _touchPadStatus)
                 {
                     _touchPadStatus = tp_status;
-                    if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.ENABLED)
+                    if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                     {
                         TouchPadStatusCTRL.TouchPadON = true;
                     }
@@ -230,7 +230,7 @@ namespace TaichiHome.ControlsV2
         /// </summary>
         private void TouchPadStatusCTRL_TouchPadChangeEvent()
         {
-            SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.UNKNOWN;
+            SysaVex.TouchPadControl.TOUCHPAD_STATUS tp_status = SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_ERROR;
             bool tpAvailable = false;
             if (_touchpadOperation != null)
             {
@@ -242,11 +242,11 @@ namespace TaichiHome.ControlsV2
 
 
                 // Any other returned status leaves the switch where the user put it.
-                if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.ENABLED)
+                if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                 {
                     TouchPadStatusCTRL.TouchPadON = true;
                 }
-                else if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.DISABLED)
+                else if (tp_status == SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_OFF)
                 {
                     TouchPadStatusCTRL.TouchPadON = false;
                 }

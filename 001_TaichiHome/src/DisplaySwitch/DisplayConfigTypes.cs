@@ -207,11 +207,14 @@ namespace DisplaySwitch
         private uint videoStandard;
         private DISPLAYCONFIG_SCANLINE_ORDERING scanLineOrdering;
     }
+}
 
+namespace TaichiHome.Methods
+{
     /// <summary>
     /// 显示模式
     /// </summary>
-    public enum DisplayState : int
+    public enum EDisplayState : int
     {
         /// <summary>
         /// NONE = 0 is also the value of any DisplayState field that was never set; the four real
@@ -223,7 +226,10 @@ namespace DisplaySwitch
         EXTEND = 3,
         SECOND_SCREEN_ONLY = 4
     }
+}
 
+namespace DisplaySwitch
+{
     /// <summary>
     /// The adapter identifier is split into two 32-bit halves, 8 bytes in all.
     /// </summary>

@@ -2,10 +2,11 @@
  * Repeats the DISPLAYCONFIG layouts under the Methods namespace, with several types made public
  * instead of internal, which lets them appear in public members of other types. The byte layouts
  * match the DisplaySwitch copies, but these are distinct types, and a change to one copy does not
- * reach the other. Any file that imports both namespaces, as Taichi4Forms.xaml.cs does, must
- * qualify these shared names or the reference is ambiguous.
+ * reach the other. Any file that imports both namespaces must qualify these shared names or the
+ * reference is ambiguous.
  */
 using System.Runtime.InteropServices;
+using DisplaySwitch;
 
 namespace Methods
 {

@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using System.Windows.Controls;
 
 using TaichiHome.Controls;
-using TaichiHome.Utility;
 namespace TaichiHome.Models
 {
     /// <summary>

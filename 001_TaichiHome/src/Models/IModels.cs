@@ -5,7 +5,6 @@ using ATKMethods;
 using TaichiHome.ControlsV2;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
-using AssemblyVersioning.Management;
 using TaichiHome.Controls;
 
 namespace TaichiHome.Models

@@ -1,12 +1,10 @@
 using System.Reflection;
 using System.Windows;
 using System.Windows.Interop;
-using TaichiHome.Resources;
 using TaichiHome.Controls;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System;
-using TaichiHome.Helpers;
 using System.IO;
 using Microsoft.Win32;
 

@@ -51,8 +51,6 @@ namespace TaichiHome.Models
         /// </summary>
         public override void InitAllUIContent()
         {
-            // This override always throws, so InitAllUIContent stops here unless the caller
-            // catches the exception.
             this.SetUIResourceResolution();
             this.SetMainWindowUIScale();
             this.InitUserControls();
@@ -63,7 +61,6 @@ namespace TaichiHome.Models
 
         public override void SetUIResourceResolution()
         {
-            throw new Exception("Function does not be implemented");
         }
 
         /// <summary>
@@ -323,9 +320,11 @@ namespace TaichiHome.Models
                 // GetInstantKeyInstalledPath returns "" only when the registry key is absent or
                 // reading fails. When the key exists, the result always ends with the exe name,
                 // even if the exe file is missing.
-                if (this.GetInstantKeyInstalledPath() != "")
+                string strInstantKeyPath = this.GetInstantKeyInstalledPath();
+                if (strInstantKeyPath != "")
                 {
                     BRIVERIAInstantKey InstantKEYControl = new BRIVERIAInstantKey();
+                    InstantKEYControl.strExePath = strInstantKeyPath;
                     newItem = InstantKEYControl;
                 }
             }
@@ -467,6 +466,8 @@ namespace TaichiHome.Models
 
         public override void DoSpecificLoadLanguage()
         {
+            App.g_strFrontCameraOn = app.FindResource("FrontCameraOn").ToString();
+            App.g_strRearCameraOn = app.FindResource("RearCameraOn").ToString();
         }
 
         public override void DoSpecificSourceInitialized(IntPtr hwnd)

@@ -25,13 +25,13 @@ namespace TaichiHome.Models
         /// </summary>
         public IModels CreateInstance(App app, ModelName name)
         {
-            if (name == ModelName.MODEL_TRANSFORMERBOOK)
+            if (name == ModelName.MODEL_TX300CA)
             {
                 return new ModelTransformerBook(app);
             }
             else if (name == ModelName.MODEL_VIVOBOOK)
             {
-                return new ModelVivoBook(app);
+                return new ModelBRIVERIAConsoleForNSeries(app);
             }
             else if (name == ModelName.MODEL_TX300CAFORMS)
             {

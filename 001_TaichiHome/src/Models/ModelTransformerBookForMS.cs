@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Interop;
-using TaichiHome.Resources;
 using TaichiHome.Controls;
 using System.Windows.Controls;
 using System;
-using TaichiHome.Helpers;
 using Microsoft.Win32;
 
 namespace TaichiHome.Models
