@@ -44,7 +44,7 @@ namespace TaichiHome
         public static bool StopScroll;
 
         public static string CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
-        public static string BaseUriString = "pack://application:,,,";
+        public static string BaseUriString = "pack://application:,,,/";
 
         private static readonly string BRIVERIAConsoleSettingFile = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"BRIVERIA\BRIVERIA Console\BRIVERIAConsoleSetting.ini");
