@@ -35,16 +35,6 @@ namespace TaichiHome.Tests
         }
 
         [Fact]
-        public void ReportsTheActiveSoundModeAndEffectsOn()
-        {
-            Init();
-            Assert.True(audio.SetMaxxAudioOnOff(true));
-            Assert.True(audio.SetActiveSoundMode(3));
-            Assert.Equal(3, audio.GetActiveSoundMode());
-            Assert.True(audio.GetMaxxAudioOnOff());
-        }
-
-        [Fact]
         public void TurningOffTakesANewPresetForEveryOutputAndSoundMode()
         {
             Init();

@@ -16,6 +16,7 @@ using System.Xml;
 using Windows.Devices.Geolocation;
 using Windows.Foundation;
 using System.IO;
+using System.Globalization;
 
 
 
@@ -185,9 +186,9 @@ namespace TaichiHome.ControlsV2
                 XmlNode output = xDoc.SelectSingleNode("//geoip/latitude");
                 // TryParse leaves 0 when the text is not a number. A missing node throws a
                 // NullReferenceException, which the catch below turns into false.
-                double.TryParse(output.InnerText, out Latitude);
+                double.TryParse(output.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out Latitude);
                 output = xDoc.SelectSingleNode("//geoip/longitude");
-                double.TryParse(output.InnerText, out Longitude);
+                double.TryParse(output.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out Longitude);
                 // A zero on either axis counts as no fix; for example, latitude 51.5 with
                 // longitude 0 is rejected.
                 if (Latitude != 0 && Longitude != 0)
@@ -287,8 +288,8 @@ namespace TaichiHome.ControlsV2
                     {
                         // Passed as text in longitude, latitude order to match ReverseGeoLoc's
                         // parameter order.
-                        string strLatitude = locationInfo.Latitude.ToString();
-                        string strLongitude = locationInfo.Longitude.ToString();
+                        string strLatitude = locationInfo.Latitude.ToString(CultureInfo.InvariantCulture);
+                        string strLongitude = locationInfo.Longitude.ToString(CultureInfo.InvariantCulture);
                         string Address_ShortName;
                         string Address_country;
                         string Address_administrative_area_level_1;
