@@ -3,7 +3,7 @@
  * and is refreshed each time the root window becomes visible. A WeatherDetectManager finds the
  * location and reports the weather on a worker thread; the report is translated by
  * Conditions.TranslateYahooCondition into a label and an icon from /Images/ and written
- * on the UI thread together with the temperature and city.
+ * on the UI thread.
  */
 using System;
 using System.Windows;
@@ -34,9 +34,7 @@ namespace TaichiHome.ControlsV2
         {
             dayTBK.FontSize = 37 * StaticTools.PercentFont;
             dateTBK.FontSize = 27 * StaticTools.PercentFont;
-            tempTBK.FontSize = 46 * StaticTools.PercentFont;
             conditionTBK.FontSize = 27 * StaticTools.PercentFont;
-            cityTBK.FontSize = 26 * StaticTools.PercentFont;
 
             weatherImage.Width = 120 * StaticTools.PercentWidth;
             weatherImage.Height = 120 * StaticTools.PercentHeight;
@@ -81,8 +79,6 @@ namespace TaichiHome.ControlsV2
             {
                 conditionTBK.Text = strCondition;
                 weatherImage.Source = new BitmapImage(new Uri("pack://application:,,,/Images/" + strImageName));
-                tempTBK.Text = condition.TempC;
-                cityTBK.Text = condition.City;
             }));
         }
     }
