@@ -31,6 +31,7 @@ namespace TaichiHome.Controls
 
         public void ArrangeLocationOfAllControls()
         {
+            SetModelSizeOfTiles();
             StaticTools.listPositionOfTiles.Clear();
             UserControl button;
 
@@ -139,6 +140,31 @@ namespace TaichiHome.Controls
             // call would otherwise begin where this one ended.
             this.verticalLength = 0;
             this.horizationLength = 0;
+        }
+
+        /// <summary>
+        /// A tile whose XAML sets no size takes the model's: Width1 wide, ControlHeight2 high for
+        /// the storage tile (the models count it as two slots), ControlHeight1 for the others.
+        /// SetCurrentValue keeps the value source, so a later call (after a resolution change)
+        /// finds these sizes again and follows the model's new values, while a size from XAML stays.
+        /// </summary>
+        private void SetModelSizeOfTiles()
+        {
+            App app = Application.Current as App;
+            foreach (UserControl tile in this.mainWrapPanel.Children)
+            {
+                bool isStorage = tile is Storage_QuickTool || tile is Storage_TX300CA || tile is TaichiHome.ControlsV2.StorageV2;
+                SetModelSize(tile, WidthProperty, app.Width1);
+                SetModelSize(tile, HeightProperty, isStorage ? app.ControlHeight2 : app.ControlHeight1);
+            }
+        }
+
+        private static void SetModelSize(UserControl tile, DependencyProperty size, double value)
+        {
+            if (double.IsNaN((double)tile.GetValue(size)) || DependencyPropertyHelper.GetValueSource(tile, size).IsCurrent)
+            {
+                tile.SetCurrentValue(size, value);
+            }
         }
 
         private void scrollViewerControl_ScrollChanged(object sender, ScrollChangedEventArgs e)
