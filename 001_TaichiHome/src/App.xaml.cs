@@ -1,6 +1,7 @@
 using System;
 using System.Security.Principal;
 using System.Windows;
+using System.Windows.Interop;
 using TaichiHome.Models;
 
 namespace TaichiHome
@@ -170,7 +171,17 @@ namespace TaichiHome
             curModel.DoSpecificLoadUIResource();
 
             MainWindow mainWindow = new MainWindow();
+            if (!g_ServiceFlagShow)
+            {
+                // SourceInitialized runs inside Show, before the window is visible, so its Hide
+                // can't keep the window hidden: a service start creates only the handle, which
+                // raises SourceInitialized, and nothing shows the window until it is asked to.
+                new WindowInteropHelper(mainWindow).EnsureHandle();
+                return;
+            }
             mainWindow.Show();
+            // A direct start hands over to the starter.
+            curModel.DoSpecificWhenPushTaskBarOrDirectlyExecute();
         }
 
         /// <summary>
