@@ -203,7 +203,13 @@ namespace TaichiHome
                 // Without exit, cmd.exe would keep waiting for input after the command, and
                 // WaitForExit would only return at the timeout.
                 process_.StandardInput.WriteLine("exit");
-                process_.WaitForExit(timeout_);
+                if (!process_.WaitForExit(timeout_))
+                {
+                    KillTree(process_);
+                    throw new TimeoutException("Command timed out");
+                }
+                outputWaitHandle.WaitOne(timeout_);
+                errorWaitHandle.WaitOne(timeout_);
             }
             catch (Exception ex)
             {
@@ -240,6 +246,30 @@ namespace TaichiHome
             // Only standard output becomes the result; lines written to standard error go to
             // sbError and are not returned.
             args.Result = output = sbOutput.ToString();
+        }
+
+        private static void KillTree(Process process)
+        {
+            try
+            {
+                var info = new ProcessStartInfo("taskkill", "/F /T /PID " + process.Id);
+                info.UseShellExecute = false;
+                info.CreateNoWindow = true;
+                using (var killer = Process.Start(info))
+                {
+                    killer.WaitForExit();
+                }
+            }
+            catch (Exception)
+            {
+            }
+            try
+            {
+                process.Kill();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         protected override void Dispose(bool disposing)
