@@ -248,7 +248,7 @@ namespace TaichiHome
             args.Result = output = sbOutput.ToString();
         }
 
-        private static void KillTree(Process process)
+        protected static void KillTree(Process process)
         {
             try
             {

@@ -61,7 +61,17 @@ namespace TaichiHome
                 // order they arrive.
                 if (null == e.Data)
                 {
-                    outputWaitHandle.Set();
+                    var handle = outputWaitHandle;
+                    if (handle != null)
+                    {
+                        try
+                        {
+                            handle.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                        }
+                    }
                 }
                 else
                 {
@@ -72,7 +82,17 @@ namespace TaichiHome
             {
                 if (null == e.Data)
                 {
-                    errorWaitHandle.Set();
+                    var handle = errorWaitHandle;
+                    if (handle != null)
+                    {
+                        try
+                        {
+                            handle.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                        }
+                    }
                 }
                 else
                 {
@@ -103,7 +123,13 @@ namespace TaichiHome
                 // exit follows the batch so the shell ends after the last line and WaitForExit
                 // returns without waiting out the timeout.
                 process_.StandardInput.WriteLine("exit");
-                process_.WaitForExit(timeout_);
+                if (!process_.WaitForExit(timeout_))
+                {
+                    KillTree(process_);
+                    throw new TimeoutException("Command timed out");
+                }
+                outputWaitHandle.WaitOne(timeout_);
+                errorWaitHandle.WaitOne(timeout_);
             }
             catch (Exception ex)
             {
