@@ -156,7 +156,13 @@ namespace TaichiHome
                     process.BeginErrorReadLine();
                     // The helper gets its command through Arguments; standard input only receives
                     // exit.
-                    process.StandardInput.WriteLine("exit");
+                    try
+                    {
+                        process.StandardInput.WriteLine("exit");
+                    }
+                    catch (IOException)
+                    {
+                    }
                     // With no timeout this overload also waits for the redirected output events to
                     // finish, so sbOutput is complete when it is read below. It also blocks the
                     // caller for as long as the helper runs.

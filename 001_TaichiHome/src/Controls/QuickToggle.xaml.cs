@@ -1034,7 +1034,13 @@ namespace TaichiHome.Controls
 					process.BeginErrorReadLine();
 					// "exit" is written to stdin, then WaitForExit blocks the caller until the
 					// process ends, with no timeout.
-					process.StandardInput.WriteLine("exit");
+					try
+					{
+						process.StandardInput.WriteLine("exit");
+					}
+					catch (IOException)
+					{
+					}
 					process.WaitForExit();
 					process.Close();
 				}
