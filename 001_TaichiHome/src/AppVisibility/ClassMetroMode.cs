@@ -40,7 +40,6 @@ internal static class AppVisibilityHelper
             launcherObj.GetAppVisibilityOnMonitor(hMonitor, out monitorAppVisibility);
             launcherObj.IsLauncherVisible(out IsVisible);
             Marshal.ReleaseComObject(launcherObj);
-            Marshal.Release(dwData);
             // Returning false ends the enumeration once the primary monitor is handled; returning
             // true moves on to the next monitor.
             return false;
