@@ -87,7 +87,7 @@ namespace TaichiHome.Controls
                         StaticTools.RootWindow.LaunchSSDA();
                         StaticTools.RootWindow.SetClose();
                     }
-                    catch (Exception ex) { }
+                    catch (Exception ex) { StaticTools.RootWindow.SetClose(); }
                 }
                 else
                 {
