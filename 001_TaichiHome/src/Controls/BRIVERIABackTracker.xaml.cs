@@ -130,7 +130,7 @@ namespace TaichiHome.Controls
                 }
                 catch (Exception ex)
                 {
-                    ex.ToString();
+                    MessageBox.Show(ex.Message);
                 }                
             }
         }
