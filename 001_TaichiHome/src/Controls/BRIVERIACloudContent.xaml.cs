@@ -36,6 +36,7 @@ namespace TaichiHome.Controls
             cloudOperation.SetUIScale(this);
 
             SourceInitialized += BRIVERIACloudContent_SourceInitialized;
+            Closed += BRIVERIACloudContent_Closed;
             StaticTools.RootWindow.Closed += RootWindow_Closed;
             StaticTools.RootWindow.ResolutionChangeEvent += RootWindow_ResolutionChangeEvent;
             _DelayShowMainWindow = new DispatcherTimer();
@@ -78,6 +79,13 @@ namespace TaichiHome.Controls
         {
             _DelayShowMainWindow.Stop();
             Close();
+        }
+
+        private void BRIVERIACloudContent_Closed(object sender, EventArgs e)
+        {
+            _DelayShowMainWindow.Stop();
+            StaticTools.RootWindow.Closed -= RootWindow_Closed;
+            StaticTools.RootWindow.ResolutionChangeEvent -= RootWindow_ResolutionChangeEvent;
         }
 
         /// <summary>
