@@ -89,9 +89,9 @@ namespace TaichiHome.Controls
                 if (aResulKey != null)
                 {
                     rValue = aResulKey.GetValue("Path", "").ToString();
-                    // If the Path value is missing, this returns "\Ikey_set.exe", which is not
-                    // empty, so the button stays visible.
-                    rValue = rValue + "\\Ikey_set.exe";
+                    // If the Path value is missing, the result stays empty, so the button is
+                    // hidden.
+                    if (rValue != "") rValue = rValue + "\\Ikey_set.exe";
                     aResulKey.Close();
                 }
                

@@ -309,7 +309,8 @@ namespace TaichiHome.Models
                 if (instantKeyKey != null)
                 {
                     //get the file path
-                    instantKeyFile = instantKeyKey.GetValue("Path", "").ToString() + @"\Ikey_set.exe";
+                    instantKeyFile = instantKeyKey.GetValue("Path", "").ToString();
+                    if (instantKeyFile != "") instantKeyFile = instantKeyFile + @"\Ikey_set.exe";
                     instantKeyKey.Close();
                 }
             }

@@ -389,8 +389,8 @@ namespace TaichiHome.Models
         }
 
         /// <summary>
-        /// Returns an empty string when the key is missing or cannot be read. When the key holds no
-        /// Path value, the result is just the file name with a leading backslash.
+        /// Returns an empty string when the key is missing or cannot be read, or when it holds no
+        /// Path value.
         /// </summary>
         public string GetInstantKeyInstalledPath()
         {
@@ -401,7 +401,8 @@ namespace TaichiHome.Models
                 RegistryKey iKeyReg = myReg.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVERIA\BRIVERIA Instant Key", false);
                 if (iKeyReg != null)
                 {
-                    result = iKeyReg.GetValue("Path", "").ToString() + @"\Ikey_set.exe";
+                    result = iKeyReg.GetValue("Path", "").ToString();
+                    if (result != "") result = result + @"\Ikey_set.exe";
                     iKeyReg.Close();
                 }
             }

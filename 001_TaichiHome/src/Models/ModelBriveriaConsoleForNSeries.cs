@@ -203,8 +203,8 @@ namespace TaichiHome.Models
                     count += 1;
                 }
             }
-            // For this tool a path is returned whenever its registry key exists, because the
-            // executable name is appended without checking the file.
+            // For this tool a path is returned whenever its registry key holds a Path value,
+            // because the executable name is appended without checking the file.
             strVideoMagicPath = GetInstantKeyInstalledPath();
             if (strVideoMagicPath != "" && strVideoMagicPath.Length > 4)
             {  
@@ -299,8 +299,8 @@ namespace TaichiHome.Models
         }
 
         /// <summary>
-        /// Returns an empty string when the key is missing or reading it throws; otherwise returns
-        /// the stored folder with Ikey_set.exe appended.
+        /// Returns an empty string when the key or its Path value is missing or reading it throws;
+        /// otherwise returns the stored folder with Ikey_set.exe appended.
         /// </summary>
         public string GetInstantKeyInstalledPath()
         {
@@ -312,7 +312,8 @@ namespace TaichiHome.Models
                 RegistryKey hksm = hklm.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVERIA\BRIVERIA Instant Key", false);
                 if (hksm != null)
                 {
-                    strVideoMagicPath = hksm.GetValue("Path", "").ToString() + "\\Ikey_set.exe";
+                    strVideoMagicPath = hksm.GetValue("Path", "").ToString();
+                    if (strVideoMagicPath != "") strVideoMagicPath = strVideoMagicPath + "\\Ikey_set.exe";
                     hksm.Close();
                 }
             }

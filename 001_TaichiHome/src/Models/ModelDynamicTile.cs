@@ -317,9 +317,9 @@ namespace TaichiHome.Models
             }
             else if (TileName == "Instant Key")
             {
-                // GetInstantKeyInstalledPath returns "" only when the registry key is absent or
-                // reading fails. When the key exists, the result always ends with the exe name,
-                // even if the exe file is missing.
+                // GetInstantKeyInstalledPath returns "" when the registry key or its Path value is
+                // absent or reading fails. Otherwise the result ends with the exe name, even if the
+                // exe file is missing.
                 string strInstantKeyPath = this.GetInstantKeyInstalledPath();
                 if (strInstantKeyPath != "")
                 {
@@ -492,7 +492,8 @@ namespace TaichiHome.Models
                 RegistryKey productInfoKey = LHKey.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVERIA\BRIVERIA Instant Key", false);
                 if (productInfoKey != null)
                 {
-                    result = productInfoKey.GetValue("Path", "").ToString() + "\\" + "Ikey_set.exe";
+                    result = productInfoKey.GetValue("Path", "").ToString();
+                    if (result != "") result = result + "\\" + "Ikey_set.exe";
                     productInfoKey.Close();
                 }
             }
