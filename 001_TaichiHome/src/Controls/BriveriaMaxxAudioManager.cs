@@ -44,7 +44,8 @@ namespace TaichiHome.Controls
                 }
                 catch (Exception)
                 {
-                    _maxxAudioMgr.ReleaseMaxxAudioLibrary();
+                    if (null != _maxxAudioMgr)
+                        _maxxAudioMgr.ReleaseMaxxAudioLibrary();
                     _maxxAudioMgr = null;
                     return false;
                 }                
