@@ -42,10 +42,12 @@ namespace TaichiHome.Controls
 
         /// <summary>
         /// Restarting the timer here replaces any pending wait with a 2-second "WaitPeview" wait
-        /// before the toggle is re-enabled.
+        /// before the toggle is re-enabled; a pending sensor switch is kept.
         /// </summary>
         void RootWindow_CameraChangeEvent()
         {
+            if (DelayChangeCameraStatus.IsEnabled && "Change".Equals(DelayChangeCameraStatus.Tag))
+                return;
             DelayChangeCameraStatus.Stop();
             DelayChangeCameraStatus.Interval = new TimeSpan(0, 0, 0, 0, 2000);
             DelayChangeCameraStatus.Tag = "WaitPeview";
