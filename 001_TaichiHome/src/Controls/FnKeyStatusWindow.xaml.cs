@@ -35,6 +35,7 @@ namespace TaichiHome.Controls
             _multiFunctionKey = StaticTools.GetMultiFunctionKey();
             AfterSelectPanel();
             StaticTools.RootWindow.Closed += RootWindow_Closed;
+            Closed += (s, e) => StaticTools.RootWindow.Closed -= RootWindow_Closed;
 
             _multiFunctionKey = StaticTools.GetMultiFunctionKey();
             mainContent.Text = StaticTools.m_lang.m_lan_str.m_FnkeyContent;
@@ -92,7 +93,8 @@ namespace TaichiHome.Controls
         {
             if (_saveChange)
             {
-                SetMultiFnATK(_multiFunctionKey);
+                if (!SetMultiFnATK(_multiFunctionKey))
+                    return;
                 StaticTools.SaveMultiFunctionKey(_multiFunctionKey);
                 Close();
             }
@@ -124,7 +126,7 @@ namespace TaichiHome.Controls
                     // Multi-function mode sends 0 and standard mode sends 2 as the value argument
                     // of the SVED method; the device is released right after the call.
                     int value = enableMultiFNKey ? 0 : 2;
-                    Two_WMIMethod_INT(ParserMethodStr("SVED"), 0x00100022, value, ret);
+                    result = Two_WMIMethod_INT(ParserMethodStr("SVED"), 0x00100022, value, ret);
                     UninitializeATKACPIDevice();
                 }
             }
