@@ -106,6 +106,14 @@ namespace TaichiHome.Controls
             try
             {
                 NetworkAdapterId = (_curProfile == null) ? Guid.Empty : _curProfile.NetworkAdapter.NetworkAdapterId;
+            }
+            catch
+            {
+
+            }
+
+            try
+            {
                 // Only InternetAccess counts: a profile at LocalAccess, for example, yields false,
                 // as does having no profile.
                 IsConnected = ((_curProfile != null) && (_curProfile.GetNetworkConnectivityLevel() == NetworkConnectivityLevel.InternetAccess));
