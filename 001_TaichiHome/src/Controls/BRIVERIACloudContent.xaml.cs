@@ -240,9 +240,9 @@ namespace TaichiHome.Controls
         }
 
         /// <summary>
-        /// Up to 4 tries: if LiveUpdate is running in the active console session, the show message
-        /// is broadcast and the loop stops; otherwise it is started and the loop waits nLUDelayTime
-        /// ms. At the default 1500 ms that is about 6 s at most.
+        /// Up to 4 tries: if LiveUpdate is running in this process's session, the show message is
+        /// broadcast and the loop stops; otherwise it is started on the first try and the loop
+        /// waits nLUDelayTime ms. At the default 1500 ms that is about 6 s at most.
         /// </summary>
         private void background_DoWork_click(object sender, DoWorkEventArgs e)
         {
@@ -250,7 +250,7 @@ namespace TaichiHome.Controls
             {
                 string strWindowTitle = @"Show BRIVERIA LiveUpdate Window Message";
                 int nWindowMessageW = Win32Api.RegisterWindowMessage(strWindowTitle);
-                uint uiCurrentSessionId = Kernel32.WTSGetActiveConsoleSessionId();
+                uint uiCurrentSessionId = (uint)Process.GetCurrentProcess().SessionId;
                 for (int i = 0; i < 4; i++)
                 {
                     if (Compare_CurrentProcessSessionId_With_TargetProcessSessionId(uiCurrentSessionId, "LiveUpdate"))
@@ -266,7 +266,10 @@ namespace TaichiHome.Controls
                     }
                     else
                     {
-                        Process.Start(_strLiveUpdateFilePath);
+                        if (i == 0)
+                        {
+                            Process.Start(_strLiveUpdateFilePath);
+                        }
                         Thread.Sleep(_cloudOperation.nLUDelayTime);
                     }
                 }

@@ -75,7 +75,7 @@ namespace TaichiHome.Controls
 
         private void Launch()
         {
-            if (this.strExePath != string.Empty)
+            if (!string.IsNullOrEmpty(this.strExePath))
             {
                 StaticTools.RootWindow.SetClose();
                 lunchLiveUpdate();
@@ -91,7 +91,7 @@ namespace TaichiHome.Controls
                 int WM_Show = Win32Api.RegisterWindowMessage(message);
 
                 // Get active session id
-                uint uiCurrentSessionID = Kernel32.WTSGetActiveConsoleSessionId();
+                uint uiCurrentSessionID = (uint)Process.GetCurrentProcess().SessionId;
 
                 // send Show windows message
                 for (int i = 0; i < 4; i++)
@@ -107,7 +107,10 @@ namespace TaichiHome.Controls
                     }
                     else
                     {
-                        System.Diagnostics.Process.Start(strExePath);
+                        if (i == 0)
+                        {
+                            System.Diagnostics.Process.Start(strExePath);
+                        }
                         Thread.Sleep(1500);
                     }
                 }
