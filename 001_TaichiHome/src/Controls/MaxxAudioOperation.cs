@@ -11,10 +11,8 @@ namespace TaichiHome.Controls
         {
             MaxxAudioWindows2 mObj = obj as MaxxAudioWindows2;
 
-            // These language overrides run before the shared sizes below, and the shared font line
-            // then overwrites the five mode labels, so the it-IT size for them never survives;
-            // only the pt-PT Done size can last, and it is overwritten too by the later Done font
-            // line.
+            // These language overrides run before the shared sizes below, and the shared font lines
+            // skip the labels that a language has already sized here.
             if (App.strCurLanguage.Contains("it-IT"))
             {
                 mObj.MusicTextBlock.FontSize = 25.3 * StaticTools.PercentWidth;
@@ -40,7 +38,11 @@ namespace TaichiHome.Controls
             mObj.offBTN.Width = mObj.musicBTN.Width = mObj.movieBTN.Width = mObj.RecordingBTN.Width = mObj.gameBTN.Width = mObj.speechBTN.Width = 276 * StaticTools.PercentWidth;
             mObj.offBTN.Height = mObj.musicBTN.Height = mObj.movieBTN.Height = mObj.RecordingBTN.Height = mObj.gameBTN.Height = mObj.speechBTN.Height = 154 * StaticTools.PercentHeight;
 
-            mObj.OffTextBlock.FontSize = mObj.MusicTextBlock.FontSize = mObj.MovieTextBlock.FontSize = mObj.RecordingTextBlock.FontSize = mObj.GamingTextBlock.FontSize = mObj.SpeechTextBlock.FontSize = 28 * StaticTools.PercentWidth;
+            mObj.OffTextBlock.FontSize = 28 * StaticTools.PercentWidth;
+            if (!App.strCurLanguage.Contains("it-IT"))
+            {
+                mObj.MusicTextBlock.FontSize = mObj.MovieTextBlock.FontSize = mObj.RecordingTextBlock.FontSize = mObj.GamingTextBlock.FontSize = mObj.SpeechTextBlock.FontSize = 28 * StaticTools.PercentWidth;
+            }
 
             // The negative top margin lifts each label above the button's vertical centre, and the
             // 113 left margin keeps the text clear of the left part of the button, which the
@@ -50,7 +52,10 @@ namespace TaichiHome.Controls
             mObj.DoneBtn.Width = 155 * StaticTools.PercentWidth;
             mObj.DoneBtn.Height = 56 * StaticTools.PercentHeight;
 
-            mObj.DoneTextBlock.FontSize = 28 * StaticTools.PercentWidth ;
+            if (!App.strCurLanguage.Contains("pt-PT"))
+            {
+                mObj.DoneTextBlock.FontSize = 28 * StaticTools.PercentWidth ;
+            }
 
             mObj.DoneBtn.Margin = new System.Windows.Thickness(0, 0, 42 * StaticTools.PercentWidth, 0);
 
@@ -82,8 +87,8 @@ namespace TaichiHome.Controls
         {
             MaxxAudioWindows2 mObj = obj as MaxxAudioWindows2;
 
-            // As in the VivoBook layout, the shared font lines further down overwrite these
-            // language sizes.
+            // As in the VivoBook layout, the shared font lines further down leave these
+            // language sizes in place.
             if (App.strCurLanguage.Contains("it-IT"))
             {
                 mObj.MusicTextBlock.FontSize = 18 * StaticTools.PercentWidth;
@@ -107,14 +112,21 @@ namespace TaichiHome.Controls
             mObj.offBTN.Width = mObj.musicBTN.Width = mObj.movieBTN.Width = mObj.RecordingBTN.Width = mObj.gameBTN.Width = mObj.speechBTN.Width = 196 * StaticTools.PercentWidth;
             mObj.offBTN.Height = mObj.musicBTN.Height = mObj.movieBTN.Height = mObj.RecordingBTN.Height = mObj.gameBTN.Height = mObj.speechBTN.Height = 109 * StaticTools.PercentHeight;
 
-            mObj.OffTextBlock.FontSize = mObj.MusicTextBlock.FontSize = mObj.MovieTextBlock.FontSize = mObj.RecordingTextBlock.FontSize = mObj.GamingTextBlock.FontSize = mObj.SpeechTextBlock.FontSize = 20 * StaticTools.PercentWidth;
+            mObj.OffTextBlock.FontSize = 20 * StaticTools.PercentWidth;
+            if (!App.strCurLanguage.Contains("it-IT"))
+            {
+                mObj.MusicTextBlock.FontSize = mObj.MovieTextBlock.FontSize = mObj.RecordingTextBlock.FontSize = mObj.GamingTextBlock.FontSize = mObj.SpeechTextBlock.FontSize = 20 * StaticTools.PercentWidth;
+            }
 
             mObj.OffTextBlock.Margin = mObj.MusicTextBlock.Margin = mObj.MovieTextBlock.Margin = mObj.RecordingTextBlock.Margin = mObj.GamingTextBlock.Margin = mObj.SpeechTextBlock.Margin = new System.Windows.Thickness(80 * StaticTools.PercentWidth, -10 * StaticTools.PercentHeight, 10 * StaticTools.PercentWidth, 0);
 
             mObj.DoneBtn.Width = 110 * StaticTools.PercentWidth;
             mObj.DoneBtn.Height = 40 * StaticTools.PercentHeight;
 
-            mObj.DoneTextBlock.FontSize = 20 * StaticTools.PercentWidth;
+            if (!App.strCurLanguage.Contains("pt-PT"))
+            {
+                mObj.DoneTextBlock.FontSize = 20 * StaticTools.PercentWidth;
+            }
 
             mObj.DoneBtn.Margin = new System.Windows.Thickness(0, 0, 30 * StaticTools.PercentWidth, 0);
 
