@@ -40,6 +40,7 @@ namespace TaichiHome.Controls
             _audioOperation = audioOperation;
             _audioOperation.SetUIScale(this);
             StaticTools.RootWindow.Closed += new EventHandler(RootWindow_Closed);
+            this.Closed += new EventHandler(MaxxAudioWindows2_Closed);
             this.SourceInitialized += new EventHandler(MaxxAudioWindows2_SourceInitialized);
             //系统分辨率变化时，隐藏该窗口，重新设置比例后，再显示窗口
             StaticTools.RootWindow.ResolutionChangeEvent += new MainWindow.ResolutionChangeHandler(RootWindow_ResolutionChangeEvent);
@@ -50,6 +51,13 @@ namespace TaichiHome.Controls
             _DelayShowMainWindow.Interval = new TimeSpan(0, 0, 0, 0, 100);
             _DelayShowMainWindow.Stop();
             _DelayShowMainWindow.Tick += new EventHandler(DelayShowMainWindow_Tick);
+        }
+
+        private void MaxxAudioWindows2_Closed(object sender, EventArgs e)
+        {
+            StaticTools.RootWindow.Closed -= new EventHandler(RootWindow_Closed);
+            StaticTools.RootWindow.ResolutionChangeEvent -= new MainWindow.ResolutionChangeHandler(RootWindow_ResolutionChangeEvent);
+            _DelayShowMainWindow.Stop();
         }
 
         public void DelayShowMainWindow_Tick(object sender, EventArgs e)
