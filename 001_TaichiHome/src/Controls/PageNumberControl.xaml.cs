@@ -17,12 +17,13 @@ namespace TaichiHome.Controls
         }
 
         /// <summary>
-        /// Rebuilds the dots from nothing, all unselected. selectNum is not reset, so after a
-        /// rebuild, selecting the same index again does nothing.
+        /// Rebuilds the dots from nothing, all unselected. selectNum is reset, so after a
+        /// rebuild, selecting any index highlights it.
         /// </summary>
         public void InitialPageNumber(int pageNumber)
         {
             mainGrid.Children.Clear();
+            selectNum = -1;
 
             for (int i = 0; i < pageNumber; i++)
             {
