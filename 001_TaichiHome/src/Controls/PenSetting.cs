@@ -46,6 +46,8 @@ namespace TaichiHome.Controls
                 }
                 else
                 {
+                    if (_errorMessage != null)
+                        _errorMessage.Closed -= _errorMessage_Closed;
                     _errorMessage = new TaichiMessageBox();
                     _errorMessage.SetMessageContent("PenQuickTool does not exist!");
                     _errorMessage.Closed += _errorMessage_Closed;
