@@ -16,6 +16,7 @@ namespace TaichiHome.Controls
     public partial class Power4GearOSD : Window
     {
         private Timer _timer = null;
+        private DateTime _lastUpdate = DateTime.MinValue;
         public Power4GearOSD()
         {
             InitializeComponent();
@@ -42,16 +43,21 @@ namespace TaichiHome.Controls
             }
             // Stopping before starting resets the countdown, so each new update keeps the overlay
             // up for a full 3000 ms from that call.
+            _lastUpdate = DateTime.Now;
             _timer.Stop();
             _timer.Start();
         }
 
         void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // The timer repeats by default, so it is stopped here to keep it from firing again
-            // every 3000 ms.
-            _timer.Stop();
-            Action a = new Action(SetClose);
+            // The timer repeats by default, so SetClose stops it on the UI thread to keep it from
+            // firing again every 3000 ms. A signal raised before the latest update is ignored.
+            Action a = new Action(() =>
+            {
+                if (_timer == null || e.SignalTime <= _lastUpdate)
+                    return;
+                SetClose();
+            });
             // Invoke blocks this worker thread until SetClose has finished on the UI thread, where
             // Close must run.
             this.Dispatcher.Invoke(a, null);
