@@ -589,8 +589,8 @@ namespace TaichiHome.Controls
             if (!File.Exists(strInsOnResultPath))
                 return;
 
-            // Each registration creates a new watcher and replaces the field without disposing the
-            // previous one.
+            // Each registration disposes the previous watcher and creates a new one.
+            UnRegisterFileSystemWatcher();
             watcher = new FileSystemWatcher();
             watcher.Path = _applicationDataFolderPath + "\\BRIVERIA\\InstantOn";
             // LastWrite only: renames and deletions do not trigger a refresh.
@@ -628,6 +628,7 @@ namespace TaichiHome.Controls
             if (!File.Exists(strIP4GSettingsPath))
                 return;
 
+            UnRegisterFileSystemWatcher_P4G();
             watcher_p4g = new FileSystemWatcher();
             watcher_p4g.Path = _applicationDataFolderPath + "\\BRIVERIA\\P4G";
             watcher_p4g.NotifyFilter = NotifyFilters.LastWrite;

@@ -420,6 +420,7 @@ namespace TaichiHome.Controls
             string strFilePath = _applicationDataFolderPath + @"\BRIVERIA\P4G\P4GUI.INI";
             if (!File.Exists(strFilePath)) return;
 
+            UnRegisterFileSystemWatcher_P4G();
             watcher_p4g = new FileSystemWatcher();
             watcher_p4g.Path = _applicationDataFolderPath + @"\BRIVERIA\P4G";
             // Only last-write changes to exactly P4GUI.INI raise Changed; a single save can raise
