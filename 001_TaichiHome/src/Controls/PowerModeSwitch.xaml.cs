@@ -56,8 +56,8 @@ namespace TaichiHome.Controls
             this.stackPanelOfSwitchButton.Margin = new Thickness(
                 0,
                 0,
-                25 * StaticTools.PercentHeight,
-                30 * StaticTools.PercentWidth);
+                25 * StaticTools.PercentWidth,
+                30 * StaticTools.PercentHeight);
             this.ItemTitle.Margin = new Thickness(
                 42.85 * StaticTools.PercentWidth,
                 0,
