@@ -21,6 +21,7 @@ namespace TaichiHome.Controls
             this.SourceInitialized += new EventHandler(PowerModeSwitchOSD_SourceInitialized);
 
             StaticTools.RootWindow.RootWindowsCloseEvent += this.RootWindow_RootWindowsCloseEvent;
+            this.Closed += (s, e) => StaticTools.RootWindow.RootWindowsCloseEvent -= this.RootWindow_RootWindowsCloseEvent;
             
         }
 
