@@ -179,8 +179,8 @@ namespace TaichiHome.Controls
             }
         }
         /// <summary>
-        /// Returns false in every case, so callers ignore it. Any exception from the native calls
-        /// is caught here, and the method just returns.
+        /// Returns true only when the firmware call reports success. Any exception from the native
+        /// calls is caught here, and the method returns false.
         /// </summary>
         public static bool SetPowerSetting(EPowerSetting powerSetting)
         {
@@ -208,8 +208,8 @@ namespace TaichiHome.Controls
                             break;
                     }
                     // Int32Converter reads the "0x"-prefixed text as hexadecimal. The native
-                    // call's result is discarded.
-                    Two_WMIMethod_INT(ParserMethodStr("SVED"), (int)new Int32Converter().ConvertFromString("0x00120062"), ulArg, ulResponse);
+                    // call's result is returned.
+                    retVal = Two_WMIMethod_INT(ParserMethodStr("SVED"), (int)new Int32Converter().ConvertFromString("0x00120062"), ulArg, ulResponse);
 
                     UninitializeATKACPIDevice();
                 }
@@ -246,27 +246,29 @@ namespace TaichiHome.Controls
             {
                 if (ManualStatusCTRL.StatusOn)
                 {
-                    SetPowerSetting(EPowerSetting.PadFirst);
-                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.PadFirst.ToString());
+                    if (SetPowerSetting(EPowerSetting.PadFirst))
+                        StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.PadFirst.ToString());
                 }
                 else
                 {
-                    SetPowerSetting(EPowerSetting.BaseFirst);
-                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.BaseFirst.ToString());
+                    if (SetPowerSetting(EPowerSetting.BaseFirst))
+                        StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.BaseFirst.ToString());
                 }
             }
             else
             {
                 // The firmware gets Auto either way; saving Other instead of Auto only keeps the
                 // second switch's last position for RefreshUI to show.
-                SetPowerSetting(EPowerSetting.Auto);
-                if(ManualStatusCTRL.StatusOn)
+                if (SetPowerSetting(EPowerSetting.Auto))
                 {
-                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.Other.ToString());
-                }
-                else
-                {
-                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.Auto.ToString());
+                    if(ManualStatusCTRL.StatusOn)
+                    {
+                        StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.Other.ToString());
+                    }
+                    else
+                    {
+                        StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.Auto.ToString());
+                    }
                 }
             }
             RefreshUI();
@@ -280,13 +282,13 @@ namespace TaichiHome.Controls
         {
             if (ManualStatusCTRL.StatusOn)
             {
-                SetPowerSetting(EPowerSetting.PadFirst);
-                StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.PadFirst.ToString());
+                if (SetPowerSetting(EPowerSetting.PadFirst))
+                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.PadFirst.ToString());
             }
             else
             {
-                SetPowerSetting(EPowerSetting.BaseFirst);
-                StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.BaseFirst.ToString());
+                if (SetPowerSetting(EPowerSetting.BaseFirst))
+                    StaticTools.SaveBRIVERIAConsoleSetting("PowerSetting", "PowerSetting", EPowerSetting.BaseFirst.ToString());
             }
             RefreshUI();
             ShowPowerSetOSD();
