@@ -423,7 +423,13 @@ namespace TaichiHome.Controls
 		{
 			// Passing false makes the slider update go through Dispatcher.Invoke, as callers of
 			// this method run off the UI thread.
-			get_curBrightness(noDispatcher: false);
+			try
+			{
+				get_curBrightness(noDispatcher: false);
+			}
+			catch
+			{
+			}
 		}
 
 		~QuickToggle()
@@ -473,12 +479,12 @@ namespace TaichiHome.Controls
 				double num = slider.Value;
 				// Maps the displayed value back to the WMI scale using the ratio from
 				// get_curBrightness. With a ratio of 0.75, 59 becomes 78.67, and the byte cast
-				// truncates that to 78. In the default unchecked context, results above 255 wrap.
+				// truncates that to 78. Results above 255 are capped at 255.
 				if (_ambientLightSensorOn && !StaticTools.LidisClosed && RatioForPowerBrightnessAndWmiBrightness != 0.0)
 				{
 					num /= RatioForPowerBrightnessAndWmiBrightness;
 				}
-				SetBrightness((byte)num);
+				SetBrightness((byte)Math.Min(num, byte.MaxValue));
 			}
 			catch
 			{
@@ -586,9 +592,15 @@ namespace TaichiHome.Controls
 			// Waits up to 1 s per poll and returns events in blocks of 1. Start returns at once,
 			// so the thread that runs this method finishes right after it.
 			EventWatcherOptions options = new EventWatcherOptions(null, new TimeSpan(0, 0, 1), 1);
-			ManagementEventWatcher watcher = new ManagementEventWatcher(path, query, options);
-			watcher.EventArrived += watcher_EventArrived;
-			watcher.Start();
+			try
+			{
+				ManagementEventWatcher watcher = new ManagementEventWatcher(path, query, options);
+				watcher.EventArrived += watcher_EventArrived;
+				watcher.Start();
+			}
+			catch
+			{
+			}
 		}
 
 		private void watcher_EventArrived(object sender, EventArrivedEventArgs e)
@@ -609,9 +621,10 @@ namespace TaichiHome.Controls
 			// int.MinValue marks "no reading". If no instance reports CurrentBrightness the slider
 			// is left untouched. With several instances, the last one read wins.
 			int currentWmiiBrightness = int.MinValue;
-			ManagementClass managementClass = new ManagementClass("root\\WMI", "WmiMonitorBrightness", null);
-			ManagementObjectCollection instances = managementClass.GetInstances();
+			using (ManagementClass managementClass = new ManagementClass("root\\WMI", "WmiMonitorBrightness", null))
+			using (ManagementObjectCollection instances = managementClass.GetInstances())
 			foreach (ManagementObject item in instances)
+			using (item)
 			{
 				PropertyDataCollection properties = item.Properties;
 				foreach (PropertyData item2 in properties)
@@ -782,7 +795,7 @@ namespace TaichiHome.Controls
 				{
 					num /= RatioForPowerBrightnessAndWmiBrightness;
 				}
-				SetBrightness((byte)num);
+				SetBrightness((byte)Math.Min(num, byte.MaxValue));
 			}
 			catch
 			{
