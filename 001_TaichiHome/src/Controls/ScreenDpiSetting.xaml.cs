@@ -130,7 +130,7 @@ using Microsoft.Win32;
 
             titleStackPanel.Margin = new Thickness(45 * tempWidth, 0, 45 * tempWidth, 0);
             ChoiceGrid.Margin = new Thickness(45 * tempWidth, 0, 45 * tempWidth, 0);
-            warningMainGrid.Margin = new Thickness(45 * tempWidth, 0, 45 * StaticTools.PercentWidth, 0);
+            warningMainGrid.Margin = new Thickness(45 * tempWidth, 0, 45 * tempWidth, 0);
 
             int dpi = 0;
             // Set before the registry read so 100% is selected even when the read fails; this
@@ -166,10 +166,11 @@ using Microsoft.Win32;
                 SelectButton = Button100dpi;
             }
 
-            // Closing the root window closes this one too; the reset handler removes both
-            // subscriptions again.
+            // Closing the root window closes this one too; the reset handler, and closing this
+            // window, remove both subscriptions again.
             StaticTools.RootWindow.RootWindowsCloseEvent += new MainWindow.RootWindowsCloseHandler(RootWindow_RootWindowsCloseEvent);
             StaticTools.RootWindow.RootWindowsResetEvent += new MainWindow.RootWindowsResetHandler(RootWindow_RootWindowsResetEvent);
+            this.Closed += (s, e) => RootWindow_RootWindowsResetEvent();
         }
 
         void RootWindow_RootWindowsResetEvent()
@@ -227,7 +228,7 @@ using Microsoft.Win32;
                     if (!ret)
                     {
                         dpi = (int)Microsoft.Win32.Registry.GetValue(registryKey, "LogPixels", int.MinValue);
-                        ret = true;
+                        ret = (dpi != int.MinValue);
                     }
                 }                
             }
