@@ -49,10 +49,10 @@ namespace TaichiHome.Controls
             {
                 button = this.mainWrapPanel.Children[nIndexChildren] as UserControl;
 
-                // A tile is placed in the current column only if it ends strictly above the scroll
-                // viewer's height; top stays 0, so the test is effectively verticalLength + tile
-                // height < maxHeight.
-                if (verticalLength + button.Height + top < maxHeight)
+                // A tile is placed in the current column if the column is still empty, or if it ends
+                // strictly above the scroll viewer's height; top stays 0, so the test is effectively
+                // verticalLength + tile height < maxHeight.
+                if (nRow == 0 || verticalLength + button.Height + top < maxHeight)
                 {
                     verticalLength += button.Height;
                     if (nRow > 0)
