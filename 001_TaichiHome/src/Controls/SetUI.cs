@@ -14,10 +14,10 @@ namespace TaichiHome.Controls
         private static readonly double sw = SystemParameters.PrimaryScreenWidth / 1366;
         private static readonly double sh = SystemParameters.PrimaryScreenHeight / 768;
         /// <summary>
-        /// The font scale is the product of both ratios. On 1920 x 1080, sw ≈ 1.406 and sh ≈ 1.406,
-        /// so fh ≈ 1.98 and a 12 pt font becomes about 23.7.
+        /// The font scale is the smaller of both ratios. On 1920 x 1080, sw ≈ 1.406 and sh ≈ 1.406,
+        /// so fh ≈ 1.406 and a 12 pt font becomes about 16.9.
         /// </summary>
-        private static readonly double fh = sw * sh;
+        private static readonly double fh = System.Math.Min(sw, sh);
 
         public static void setUIElement(FrameworkElement ui)
         {
