@@ -113,7 +113,8 @@ namespace TaichiHome.Controls
                         string display2DeviceName = "\\\\.\\DISPLAY2";
                         return x.DeviceName == display2DeviceName;
                     };
-                    dest_screen = Array.Find(System.Windows.Forms.Screen.AllScreens, predicate);
+                    dest_screen = Array.Find(System.Windows.Forms.Screen.AllScreens, predicate)
+                        ?? Array.Find(System.Windows.Forms.Screen.AllScreens, x => !x.Primary);
                 }
                 catch (Exception e)
                 {
@@ -121,8 +122,8 @@ namespace TaichiHome.Controls
 
                 // Width is virtual minus primary (3840 - 1920 = 1920 in the example above), or the
                 // whole primary width with one screen. With two screens, height is the pixel
-                // height of the screen named DISPLAY2 from Windows Forms and is not scaled by
-                // _yPercent.
+                // height of the screen named DISPLAY2 (or else the first non-primary screen) from
+                // Windows Forms and is not scaled by _yPercent.
                 _extendWidth = SystemParameters.VirtualScreenWidth == SystemParameters.PrimaryScreenWidth ? (int)SystemParameters.PrimaryScreenWidth : (int)(SystemParameters.VirtualScreenWidth - SystemParameters.PrimaryScreenWidth);
                 _extendWidth = (int)(_extendWidth * _xPercent);
                 _extendHeight = SystemParameters.VirtualScreenWidth == SystemParameters.PrimaryScreenWidth ? (int)(SystemParameters.VirtualScreenHeight * _yPercent) : dest_screen.Bounds.Height;
