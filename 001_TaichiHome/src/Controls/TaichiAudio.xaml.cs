@@ -31,6 +31,7 @@ namespace TaichiHome.Controls
         private MaxxAudioWindows2 MaxxAudioWindows;
         private DispatcherTimer _UpdateValueTimer;
         private object thisLock = new Object();
+        private object managerLock = new Object();
 
         private BackgroundWorker _background;
         private static string[] AudioRegistryList = { "Realtek", String.Empty };
@@ -93,16 +94,28 @@ namespace TaichiHome.Controls
             // retries at once without waiting.
             for (int i = 0; i < 3; i++)
             {
+                if (((BackgroundWorker)sender).CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
                 if (maxxaudioInitialized)
                 {
-                    res.bIsSupportMaxxAudio = true;
-
-                    if (BriveriaMaxxAudioManager.GetMaxxAudioValue(ref bIsAudioOn, ref nSoundMode))
+                    lock (managerLock)
                     {
-                        res.bIsAudioOn = bIsAudioOn;
-                        res.nSoundMode = nSoundMode;
-                        res.strAudioType = GetSoundModeString(bIsAudioOn, nSoundMode);
-                        i = 3;
+                        if (!maxxaudioInitialized)
+                            continue;
+
+                        res.bIsSupportMaxxAudio = true;
+
+                        if (BriveriaMaxxAudioManager.GetMaxxAudioValue(ref bIsAudioOn, ref nSoundMode))
+                        {
+                            res.bIsAudioOn = bIsAudioOn;
+                            res.nSoundMode = nSoundMode;
+                            res.strAudioType = GetSoundModeString(bIsAudioOn, nSoundMode);
+                            i = 3;
+                        }
                     }
                 }
                 else
@@ -126,7 +139,7 @@ namespace TaichiHome.Controls
             {
                 return;
             }
-            else if (e.Cancelled)
+            else if (e.Cancelled || _background.CancellationPending)
             {
                 // Next, handle the case where the user cancelled the operation.                
                 return;
@@ -275,8 +288,11 @@ namespace TaichiHome.Controls
                 {
                     // The flag is cleared before release, so any later worker read takes the sleep
                     // path instead of calling the library.
-                    maxxaudioInitialized = false;
-                    BriveriaMaxxAudioManager.DeInitMaxxAudioManager();
+                    lock (managerLock)
+                    {
+                        maxxaudioInitialized = false;
+                        BriveriaMaxxAudioManager.DeInitMaxxAudioManager();
+                    }
                 }
             }
         }
@@ -361,9 +377,8 @@ namespace TaichiHome.Controls
 
         private void RootWindow_RootWindowsCloseEvent()
         {
-            // Cancellation is only requested. The worker never checks CancellationPending, so it
-            // runs to the end, and the completion handler then sees Cancelled and drops the
-            // result.
+            // Cancellation is only requested. The worker checks CancellationPending before each
+            // try, and the completion handler drops the result while a cancellation is pending.
             if (_background != null && _background.WorkerSupportsCancellation && _background.IsBusy)
             {
                 _background.CancelAsync();
