@@ -166,6 +166,7 @@ namespace TaichiHome.Controls
                 {
                     TouchPadStatusCTRL.TouchPadON = true;
                     TouchPadStatusCTRL.TouchPadON = true;
+                    _touchPadStatus = TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON;
                     TouchPadStatusCTRL.EnableControl(false);
                     onTBK.Opacity = offTBK.Opacity = touchpadIcon.Opacity = App.DisabledOpacity;
                 }
@@ -208,8 +209,9 @@ namespace TaichiHome.Controls
             }
             else
             {
-                // While unavailable the switch is held at ON; _touchPadStatus is left as is.
+                // While unavailable the switch is held at ON; _touchPadStatus records that shown state.
                 TouchPadStatusCTRL.TouchPadON = true;
+                _touchPadStatus = TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON;
             }
         }
 
@@ -253,6 +255,7 @@ namespace TaichiHome.Controls
                 // switch's new position. Any result other than ENABLED or DISABLED leaves the
                 // switch where the user put it.
                 newStatus = tpControl.BriveriaTPStatusSwitch();
+                _touchPadStatus = newStatus;
 
                 if (newStatus == TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON)
                 {

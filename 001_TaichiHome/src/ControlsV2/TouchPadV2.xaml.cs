@@ -153,6 +153,7 @@ namespace TaichiHome.ControlsV2
                 {
                     TouchPadStatusCTRL.TouchPadON = true;
                     TouchPadStatusCTRL.TouchPadON = true;
+                    _touchPadStatus = SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON;
                     TouchPadStatusCTRL.EnableControl(false);
                     onTBK.Opacity = offTBK.Opacity = touchpadIcon.Opacity = App.DisabledOpacity;
 
@@ -199,8 +200,10 @@ namespace TaichiHome.ControlsV2
             else
             {
                 // Unlike the visibility handler, the timer does not disable or dim the tile when
-                // control becomes unavailable; it only forces the switch to on.
+                // control becomes unavailable; it only forces the switch to on and records that
+                // shown state.
                 TouchPadStatusCTRL.TouchPadON = true;
+                _touchPadStatus = SysaVex.TouchPadControl.TOUCHPAD_STATUS.BRIVERIA_TP_STATUS_ON;
             }
         }
 
@@ -239,6 +242,7 @@ namespace TaichiHome.ControlsV2
             if (tpAvailable)
             {
                 tp_status = tpControl.BriveriaTPStatusSwitch();
+                _touchPadStatus = tp_status;
 
 
                 // Any other returned status leaves the switch where the user put it.
