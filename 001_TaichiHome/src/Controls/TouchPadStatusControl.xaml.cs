@@ -162,7 +162,7 @@ namespace TaichiHome.Controls
 
         void ButtonSwitchImage_MouseMove(object sender, MouseEventArgs e)
         {
-            if (_isSwitchButtonImageLeftButtonDown == true)
+            if (_isSwitchButtonImageLeftButtonDown == true || (_scrolling && e.LeftButton == MouseButtonState.Pressed))
             {
                 _scrolling = true;
                 MoveSwitchBTN(e);

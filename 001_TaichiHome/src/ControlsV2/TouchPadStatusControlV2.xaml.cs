@@ -149,7 +149,7 @@ namespace TaichiHome.ControlsV2
 
         private void ButtonSwitchImage_MouseMove(object sender, MouseEventArgs e)
         {
-            if (_isSwitchButtonImageLeftButtonDown)
+            if (_isSwitchButtonImageLeftButtonDown || (_scrolling && e.LeftButton == MouseButtonState.Pressed))
             {
                 _scrolling = true;
                 MoveSwitchBTN(e);
