@@ -2,8 +2,8 @@
  * A dialog that opens one of four shared folders on the tablet in the shell. The constructor
  * scales fixed design sizes by StaticTools.PercentWidth and PercentHeight. Each folder button
  * joins the stored tablet address with a "\Trio-" share name and passes it to OpenShareFolder,
- * which checks that the folder exists and then starts it. The close button closes the window; OK
- * only hides it.
+ * which checks that the folder exists and then starts it. The close button and OK both close the
+ * window.
  */
 using System;
 using System.Diagnostics;
@@ -62,20 +62,23 @@ namespace TaichiHome.Controls
         }
         private void BOK_Click(object sender, RoutedEventArgs e)
         {
-            // Hides rather than closes the window. LaunchPadSharing creates a new window on every
-            // open, so the hidden one is not shown again.
-            this.Hide();
+            // Closes the window. LaunchPadSharing creates a new window on every
+            // open, so this one is not shown again.
+            this.Close();
         }
         private void AllFolderShareClick(object sender, RoutedEventArgs e)
         {
-            // This handler swallows every error silently, while the other three show the exception
+            // Like the other three, this handler shows the exception
             // message, such as the DirectoryNotFoundException naming the missing path.
             try
             {
                 Environment.GetFolderPath(Environment.SpecialFolder.MyComputer);
                 OpenShareFolder(PadSharing.TrioAddress().ToString() + Tag_a);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         private void DownloadShareClick(object sender, RoutedEventArgs e)
         {
