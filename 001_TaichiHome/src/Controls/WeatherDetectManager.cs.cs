@@ -16,6 +16,7 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices.WindowsRuntime;
 using Windows.Devices.Geolocation;
 using System.Threading;
+using System.Globalization;
 
 namespace TaichiHome.Controls
 {
@@ -97,7 +98,10 @@ namespace TaichiHome.Controls
                     // Clearing the resolver keeps the parser from fetching any external DTD or
                     // entity that the response refers to.
                     doc.XmlResolver = null;
-                    doc.Load(resp.GetResponseStream());
+                    using (resp)
+                    {
+                        doc.Load(resp.GetResponseStream());
+                    }
 
                     // Check status, if we got no results then abort
                     XmlNode resultNode = doc.SelectSingleNode("//GeocodeResponse/status");
@@ -211,7 +215,10 @@ namespace TaichiHome.Controls
                     WebResponse resp = req.GetResponse();
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(resp.GetResponseStream());
+                    using (resp)
+                    {
+                        doc.Load(resp.GetResponseStream());
+                    }
 
                     // Check status, if we got no results then abort
                     XmlNode othercityResultNode = doc.SelectSingleNode("xml_api_reply/weather/problem_cause");
@@ -412,6 +419,7 @@ namespace TaichiHome.Controls
         private void UpdateGeoposition()
         {
             // first-time lazy initialization
+            Geolocator geolocator;
             lock (this)
             {
                 if (_geolocator == null)
@@ -419,11 +427,12 @@ namespace TaichiHome.Controls
                     _geolocator = new Geolocator();
                     _geolocator.PositionChanged += _geolocator_PositionChanged;
                 }
+                geolocator = _geolocator;
             }
 
             // The Completed handler runs when the request ends; error and cancellation both count
             // as failure and trigger the IP fallback.
-            var asyncOp = _geolocator.GetGeopositionAsync();
+            var asyncOp = geolocator.GetGeopositionAsync();
             asyncOp.Completed = (param0, param1) =>
             {
                 // Check for timeout
@@ -497,16 +506,19 @@ namespace TaichiHome.Controls
                 WebResponse resp = req.GetResponse();
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(resp.GetResponseStream());
+                using (resp)
+                {
+                    doc.Load(resp.GetResponseStream());
+                }
 
                 double Latitude = 0;
                 double Longitude = 0;
                 XmlNode Node_latitude = doc.SelectSingleNode("//geoip/latitude");
                 // A missing element gives a null node, which throws into the catch; text that does
                 // not parse leaves the value at 0.
-                double.TryParse(Node_latitude.InnerText, out Latitude);
+                double.TryParse(Node_latitude.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out Latitude);
                 Node_latitude = doc.SelectSingleNode("//geoip/longitude");
-                double.TryParse(Node_latitude.InnerText, out Longitude);
+                double.TryParse(Node_latitude.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out Longitude);
 
                 if (Latitude != 0 && Longitude != 0)
                 {
@@ -627,8 +639,8 @@ namespace TaichiHome.Controls
                 else
                 {
                     //如果经纬度证明地点已经变化，则以以下流程去寻找WOEID
-                    string latStr = inputLocation.Latitude.ToString();
-                    string logStr = inputLocation.Longitude.ToString();
+                    string latStr = inputLocation.Latitude.ToString(CultureInfo.InvariantCulture);
+                    string logStr = inputLocation.Longitude.ToString(CultureInfo.InvariantCulture);
 
                     string Address_ShortName;
                     string Address_country;
@@ -749,7 +761,10 @@ namespace TaichiHome.Controls
                 WebResponse resp = woeid_url_request.GetResponse();
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(resp.GetResponseStream());
+                using (resp)
+                {
+                    doc.Load(resp.GetResponseStream());
+                }
 
                 XmlNodeList woeid_result = doc.GetElementsByTagName("woeid");
                 resultStr = woeid_result[0].InnerText;

@@ -180,7 +180,10 @@ namespace TaichiHome.ControlsV2
 
                 WebResponse response = req.GetResponse();
                 XmlDocument xDoc = new XmlDocument();
-                xDoc.Load(response.GetResponseStream());
+                using (response)
+                {
+                    xDoc.Load(response.GetResponseStream());
+                }
                 double Latitude = 0;
                 double Longitude = 0;
                 XmlNode output = xDoc.SelectSingleNode("//geoip/latitude");
@@ -402,7 +405,10 @@ namespace TaichiHome.ControlsV2
                 req.Timeout = 60000;
                 WebResponse response = req.GetResponse();
                 XmlDocument xDoc = new XmlDocument();
-                xDoc.Load(response.GetResponseStream());
+                using (response)
+                {
+                    xDoc.Load(response.GetResponseStream());
+                }
                 XmlNodeList woeidlist = xDoc.GetElementsByTagName("woeid");
                 woeidStr = woeidlist[0].InnerText;
             }
@@ -486,7 +492,10 @@ namespace TaichiHome.ControlsV2
                     req.Timeout = 60000;
                     WebResponse response = req.GetResponse();
                     XmlDocument xDoc = new XmlDocument();
-                    xDoc.Load(response.GetResponseStream());
+                    using (response)
+                    {
+                        xDoc.Load(response.GetResponseStream());
+                    }
                     XmlNode output = xDoc.SelectSingleNode("//GeocodeResponse/status");
                     // With no results, all address parts stay empty.
                     if (output.InnerText == "ZERO_RESULTS")
@@ -611,7 +620,10 @@ namespace TaichiHome.ControlsV2
                     req.Timeout = 60000;
                     WebResponse response = req.GetResponse();
                     XmlDocument xDoc = new XmlDocument();
-                    xDoc.Load(response.GetResponseStream());
+                    using (response)
+                    {
+                        xDoc.Load(response.GetResponseStream());
+                    }
 
 
                     // A problem_cause node makes the whole result null, which the caller treats as
