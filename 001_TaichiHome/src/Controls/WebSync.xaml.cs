@@ -55,27 +55,30 @@ namespace TaichiHome.Controls
             string cmd = null;
             if (WebShareStatusCTRL.StatusOn)
             {
-                // On is saved before the tool runs as well as after it, so on failure the registry
-                // still holds "1".
+                // On is saved before the tool runs as well as after it; on failure the registry
+                // is set back to "0".
                 registry_control.set_currentUser_registry("SOFTWARE\\BRIVERIA\\TRIO_BRIVERIA_CONSOLE", "TRIO_WEBSYNC", "1");
                 cmd = "on";
 
                 try
                 {
-                    Process applyTask = new Process();
-                    applyTask.StartInfo.FileName = StaticTools.CurrentDirectory + @"\WebSyncTaskCmd.exe";
-                    applyTask.StartInfo.Arguments = cmd;
-                    applyTask.StartInfo.CreateNoWindow = true;
-                    applyTask.EnableRaisingEvents = true;
-                    applyTask.Start();
-                    // This blocks the UI thread until the tool ends. The exit code is not read, so
-                    // a tool that exits with an error still has its state saved.
-                    applyTask.WaitForExit();
+                    using (Process applyTask = new Process())
+                    {
+                        applyTask.StartInfo.FileName = StaticTools.CurrentDirectory + @"\WebSyncTaskCmd.exe";
+                        applyTask.StartInfo.Arguments = cmd;
+                        applyTask.StartInfo.CreateNoWindow = true;
+                        applyTask.EnableRaisingEvents = true;
+                        applyTask.Start();
+                        // This blocks the UI thread until the tool ends. The exit code is not read, so
+                        // a tool that exits with an error still has its state saved.
+                        applyTask.WaitForExit();
+                    }
 
                     registry_control.set_currentUser_registry("SOFTWARE\\BRIVERIA\\TRIO_BRIVERIA_CONSOLE", "TRIO_WEBSYNC", "1");
                 }
                 catch 
                 {
+                    registry_control.set_currentUser_registry("SOFTWARE\\BRIVERIA\\TRIO_BRIVERIA_CONSOLE", "TRIO_WEBSYNC", "0");
                     WebShareStatusCTRL.StatusOn = false;
                 }
             }
@@ -85,13 +88,15 @@ namespace TaichiHome.Controls
 
                 try
                 {
-                    Process applyTask = new Process();
-                    applyTask.StartInfo.FileName = StaticTools.CurrentDirectory + @"\WebSyncTaskCmd.exe";
-                    applyTask.StartInfo.Arguments = cmd;
-                    applyTask.StartInfo.CreateNoWindow = true;
-                    applyTask.EnableRaisingEvents = true;
-                    applyTask.Start();
-                    applyTask.WaitForExit();
+                    using (Process applyTask = new Process())
+                    {
+                        applyTask.StartInfo.FileName = StaticTools.CurrentDirectory + @"\WebSyncTaskCmd.exe";
+                        applyTask.StartInfo.Arguments = cmd;
+                        applyTask.StartInfo.CreateNoWindow = true;
+                        applyTask.EnableRaisingEvents = true;
+                        applyTask.Start();
+                        applyTask.WaitForExit();
+                    }
 
                     // Off is saved only after the tool exits; if it throws, the catch turns the
                     // switch back on and the registry keeps its earlier value.
