@@ -505,12 +505,12 @@ namespace TaichiHome.Controls
                     setDiskFileShareProcess.StartInfo.Arguments = "triodiskshare" + "," + res[0] + "," + res[1] + "," + res[2] + "," + res[3] + "," + res[4] + "," + res[5];
                     setDiskFileShareProcess.StartInfo.CreateNoWindow = true;
                     setDiskFileShareProcess.EnableRaisingEvents = true;
+                    setDiskFileShareProcess.Exited += setDiskFileShareProcess_Exited;
 
                     setDiskFileShareProcess.Start();
 
-                    // Called right after Start returns, without waiting for the helper process to
-                    // exit.
-                    AfterFinish();
+                    // AfterFinish runs from the Exited handler once the helper process has
+                    // exited.
                 }
             }
             catch (Exception)
@@ -597,7 +597,14 @@ namespace TaichiHome.Controls
         private void setDiskFileShareProcess_Exited(object sender, EventArgs e)
         {
             
-            this.Dispatcher.Invoke(new Action(AfterFinish));
+            try
+            {
+                this.Dispatcher.Invoke(new Action(AfterFinish));
+            }
+            finally
+            {
+                ((Process)sender).Dispose();
+            }
         }
 
         /// <summary>
