@@ -82,7 +82,7 @@ namespace TaichiHome.Controls
         /// <summary>
         /// Returns an empty string when the key is missing or reading fails. "Main" is preferred,
         /// and when it is absent the path is built from InstallPath. If InstallPath is absent too,
-        /// the result is just "\PowerStarter.exe", which is not empty.
+        /// the result is empty.
         /// </summary>
         public static string GetVideoMagicInstalledPath()
         {
@@ -107,7 +107,11 @@ namespace TaichiHome.Controls
                     }
                     if (strPath == string.Empty)
                     {
-                        strPath = reg.GetValue("InstallPath", "").ToString() + @"\PowerStarter.exe";
+                        string strInstallPath = reg.GetValue("InstallPath", "").ToString();
+                        if (strInstallPath != string.Empty)
+                        {
+                            strPath = strInstallPath + @"\PowerStarter.exe";
+                        }
                     }
                     reg.Close();
                 }
