@@ -43,6 +43,7 @@ namespace TaichiHome.Controls
             DispatcherTimer DisTimer = sender as DispatcherTimer;
             DisTimer.Stop();
             CheckFunctionInstallAndUpdateWindow();
+            UnRegisterFileSystemWatcher();
             RegisterFileSystemWatcher();
         }
 

@@ -44,8 +44,8 @@ namespace TaichiHome.ControlsV2
             timer1.Stop();
 
             CheckFunctionInstallAndUpdateWindow();
-            // The watcher is created on every tick without disposing a previous one, so refresh
-            // relies on hiding having called UnRegisterFileSystemWatcher first.
+            // The watcher is recreated on every tick; any previous one is disposed first.
+            UnRegisterFileSystemWatcher();
             RegisterFileSystemWatcher();
         }
 
