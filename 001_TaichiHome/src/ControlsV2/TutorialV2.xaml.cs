@@ -132,9 +132,10 @@ namespace TaichiHome.ControlsV2
                 {
                     // "NotFound" is the fallback when InstalledDir is missing; if so, the path
                     // stays as the constructor or an earlier check left it.
-                    _aSUSTPConfigurePath = registerKey.GetValue("InstalledDir", "NotFound").ToString();
-                    if (_aSUSTPConfigurePath != "NotFound")
+                    string installedDir = registerKey.GetValue("InstalledDir", "NotFound").ToString();
+                    if (installedDir != "NotFound")
                     {
+                        _aSUSTPConfigurePath = installedDir;
                         if (Environment.Is64BitOperatingSystem)
                             _aSUSTPConfigurePath += @"\AsTPCENTER\x64\ASUSTPConfigure64.exe";
                         else
@@ -255,7 +256,7 @@ namespace TaichiHome.ControlsV2
                     StaticTools.RootWindow.SetClose();
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void LaunchTutor()
@@ -285,7 +286,7 @@ namespace TaichiHome.ControlsV2
                     StaticTools.RootWindow.SetClose();
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }        
     }       
 }
