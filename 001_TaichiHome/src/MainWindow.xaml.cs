@@ -327,6 +327,7 @@ namespace TaichiHome
                 {
                     // Wheel messages are always marked handled, but they only scroll when there is
                     // more than one page.
+                    _horizontalWheel = msg == WM_MOUSEHWHEEL;
                     if (((App)Application.Current).curModel.pageNumber > 1)
                         MouseWheelTilt(wParam, lParam);
                     handled = true;
@@ -348,9 +349,9 @@ namespace TaichiHome
             Int32 keyFlags = LOWORD(wParam);
             Int32 x = LOWORD(lParam);
             Int32 y = HIWORD(lParam);            
-            // A positive delta scrolls four lines left and any other value scrolls four lines
-            // right.
-            if (wheelDelta > 0)
+            // For the vertical wheel a positive delta scrolls four lines left; for the horizontal
+            // wheel a positive delta scrolls four lines right.
+            if ((wheelDelta > 0) != _horizontalWheel)
             {
                 for (int i = 0; i < 4; i++)
                     appListRow.scrollViewerControl.LineLeft();
@@ -364,20 +365,22 @@ namespace TaichiHome
 
         internal static int HIWORD(IntPtr ptr)
         {
-            // ToInt32 throws OverflowException if a 64-bit pointer value does not fit in 32 bits.
-            var val32 = ptr.ToInt32();
+            // Only the low 32 bits of the pointer value are used.
+            var val32 = unchecked((int)ptr.ToInt64());
             return ((val32 >> 16) & 0xFFFF);
         }
 
         internal static int LOWORD(IntPtr ptr)
         {
-            var val32 = ptr.ToInt32();
+            var val32 = unchecked((int)ptr.ToInt64());
             return (val32 & 0xFFFF);
         }
 
         private System.Timers.Timer _timer;
 
         private bool right;
+
+        private bool _horizontalWheel;
 
         private void KeyBoardScroll(bool start)
         {
