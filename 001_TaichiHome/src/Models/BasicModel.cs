@@ -194,7 +194,7 @@ namespace TaichiHome.Models
                 {
                     // Removes every merged dictionary whose Source contains "Language", so no
                     // earlier language stays merged.
-                    if (app.Resources.MergedDictionaries[index].Source.ToString().Contains("Language"))
+                    if (app.Resources.MergedDictionaries[index].Source != null && app.Resources.MergedDictionaries[index].Source.ToString().Contains("Language"))
                     {
                         // RemoveAt shifts later entries down, so the index only advances when
                         // nothing was removed.
