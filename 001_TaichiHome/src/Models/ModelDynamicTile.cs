@@ -426,15 +426,15 @@ namespace TaichiHome.Models
 
         /// <summary>
         /// Reads the resource file name and the design resolution from the registry. The divisors
-        /// are reset to 0 first, so when the key exists but the resolution values do not, the
-        /// defaults 768/1366 are restored by the GetValue fallbacks. When the key is missing, both
-        /// stay 0.
+        /// are reset to the defaults 768/1366 first, and the GetValue fallbacks supply the same
+        /// defaults when the key exists but the resolution values do not. When the key is missing,
+        /// the defaults stay.
         /// </summary>
         public override void DoSpecificLoadUIResource()
         {
             string uiResourceFileName = "UIResourceFor1366_768.xaml"; /*! default value */
-            this.Vertical_Resolution = 0;
-            this.Horizontal_Resolution = 0;
+            this.Vertical_Resolution = 768;
+            this.Horizontal_Resolution = 1366;
             // RegistryView.Default follows the process bitness. This differs from
             // InitUserControls, which forces the 64-bit view.
             RegistryKey mcKey64bit = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
