@@ -2179,7 +2179,7 @@ namespace TaichiHome
                 //month
                 m_lan_str.January = "1월";
                 m_lan_str.February = "2월";
-                m_lan_str.March = "행진";
+                m_lan_str.March = "3월";
                 m_lan_str.April = "4월";
                 m_lan_str.May = "5월";
                 m_lan_str.June = "6월";
@@ -2655,7 +2655,7 @@ namespace TaichiHome
                 m_lan_str.Freezingrain = "Pioggia con ghiaccio";
                 m_lan_str.Hazysunshine = "Nuvoloso a tratti";
                 m_lan_str.Hail = "Grandine";
-                m_lan_str.Intermittentclouds = "Grandine";
+                m_lan_str.Intermittentclouds = "Nuvolosità variabile";
                 m_lan_str.Mostlycloudy = "Prevalentemente nuvoloso";
                 m_lan_str.Mostlycloudywithflurries = "Prevalentemente nuvoloso con leggere nevicate";
                 m_lan_str.Mostlycloudywithshowers = "Prevalentemente nuvoloso con rovesci";
@@ -2887,10 +2887,10 @@ namespace TaichiHome
                 m_lan_str.m_ShutDown = "Завершение работы";
 
                 m_lan_str.m_CloselidTutorialTitleSeamless = "Переключение экрана";
-                m_lan_str.m_CloselidTutorialSeamlessContent = "При закрытой крышке на экране планшета отображается экран входа.";
+                m_lan_str.m_CloselidTutorialSeamlessContent = "Отображать содержимое на экране планшета при закрытой крышке";
 
                 m_lan_str.m_CloselidTutorialTitlePrivacy = "Приватный режим";
-                m_lan_str.m_CloselidTutorialPrivacyContent = "Отображать содержимое на экране планшета при закрытой крышке";
+                m_lan_str.m_CloselidTutorialPrivacyContent = "При закрытой крышке на экране планшета отображается экран входа.";
 
 
                 m_lan_str.m_FnkeyContent = "In reverse mode, you can easily switch the BRIVERIA defined F1~F12 function directly by pressing F1~F12 without  Fn key.";
