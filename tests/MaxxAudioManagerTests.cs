@@ -49,5 +49,13 @@ namespace TaichiHome.Tests
             Assert.Equal(2 * 5, changed.Distinct().Count()); // the stand-in's 2 outputs x 5 sound modes
             GC.KeepAlive(callback);
         }
+
+        [Fact]
+        public void AfterReleaseNothingCallsIntoTheLibrary()
+        {
+            Init();
+            audio.ReleaseMaxxAudioLibrary();
+            Assert.False(audio.UninitWavesFX());
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace CalneMex
 
             // load Maxx Audio library
             string sPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            if (Environment.Is64BitOperatingSystem)
+            if (Environment.Is64BitProcess)
             {
                 sPath += "\\MaxxAudioAPOShell64.dll";
             }
@@ -190,6 +190,8 @@ namespace CalneMex
                 pWavesFX_Preset_SetType = null;
                 pWavesFX_Preset_SetActive = null;
                 pWavesFX_Preset_RegisterChangeNotification = null;
+                pWavesFX_Uninitialize = null;
+                _wfx = IntPtr.Zero;
             }
 
             return true;

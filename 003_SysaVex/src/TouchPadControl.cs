@@ -50,7 +50,7 @@ namespace SysaVex
                 return false;
             }
 
-            if(Environment.Is64BitOperatingSystem)
+            if(Environment.Is64BitProcess)
             {
                 strDllPath += BRIVERIA_APP_FOLDER + X64_PATH + BRIVERIA_TP_DLL_NAME;              
             }
