@@ -126,22 +126,22 @@ namespace TaichiHome.Controls
         /// </summary>
         private void background_DoWork(object sender, DoWorkEventArgs e)
         {
-            CloudBackgroundResult resUlts = new CloudBackgroundResult();
+            CloudBackgroundResult results = new CloudBackgroundResult();
 
             _strWebStorageFilePath = GetWebStoragePath();
 
             if (!String.IsNullOrEmpty(_strWebStorageFilePath) && File.Exists(_strWebStorageFilePath))
             {
-                resUlts.bIsWebStorageInstalled = true;
+                results.bIsWebStorageInstalled = true;
             }
 
             _strLiveUpdateFilePath = GetLiveUpdatePath();
             if (!String.IsNullOrEmpty(_strLiveUpdateFilePath) && File.Exists(_strLiveUpdateFilePath))
             {
-                resUlts.bIsLiveUpdateInstalled = true;
+                results.bIsLiveUpdateInstalled = true;
             }
 
-            e.Result = resUlts;
+            e.Result = results;
         }
 
         /// <summary>
@@ -154,9 +154,9 @@ namespace TaichiHome.Controls
                 return;
             }
 
-            CloudBackgroundResult resUlts = new CloudBackgroundResult();
-            resUlts = (e.Result as CloudBackgroundResult);
-            if (resUlts.bIsWebStorageInstalled == true)
+            CloudBackgroundResult results = new CloudBackgroundResult();
+            results = (e.Result as CloudBackgroundResult);
+            if (results.bIsWebStorageInstalled == true)
             {
                 WebStorageButton.IsEnabled = true;
                 WebStorageButton.Opacity = App.EnabledOpacity;
@@ -167,7 +167,7 @@ namespace TaichiHome.Controls
                 WebStorageButton.Opacity = App.DisabledOpacity;
             }
 
-            if (resUlts.bIsLiveUpdateInstalled == true)
+            if (results.bIsLiveUpdateInstalled == true)
             {
                 LiveUpdateButton.IsEnabled = true;
                 LiveUpdateButton.Opacity = App.EnabledOpacity;

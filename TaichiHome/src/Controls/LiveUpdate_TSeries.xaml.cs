@@ -78,11 +78,11 @@ namespace TaichiHome.Controls
             if (!string.IsNullOrEmpty(this.strExePath))
             {
                 StaticTools.RootWindow.SetClose();
-                lunchLiveUpdate();
+                launchLiveUpdate();
             }
         }
 
-        private void lunchLiveUpdate()
+        private void launchLiveUpdate()
         {
             // Background中有啟動 否則直接啟動
             try

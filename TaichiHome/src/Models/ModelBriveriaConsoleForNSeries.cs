@@ -304,7 +304,7 @@ namespace TaichiHome.Models
         /// </summary>
         public string GetInstantKeyInstalledPath()
         {
-            string strVideoMagicPath = string.Empty;
+            string strInstantKeyPath = string.Empty;
             try
             {
                 RegistryKey hklm = Registry.LocalMachine;
@@ -312,13 +312,13 @@ namespace TaichiHome.Models
                 RegistryKey hksm = hklm.OpenSubKey(@"SOFTWARE\Wow6432Node\BRIVERIA\BRIVERIA Instant Key", false);
                 if (hksm != null)
                 {
-                    strVideoMagicPath = hksm.GetValue("Path", "").ToString();
-                    if (strVideoMagicPath != "") strVideoMagicPath = strVideoMagicPath + "\\Ikey_set.exe";
+                    strInstantKeyPath = hksm.GetValue("Path", "").ToString();
+                    if (strInstantKeyPath != "") strInstantKeyPath = strInstantKeyPath + "\\Ikey_set.exe";
                     hksm.Close();
                 }
             }
             catch (Exception ex) { }
-            return strVideoMagicPath;
+            return strInstantKeyPath;
         }
 
         public override void DoSpecificWhenPushTaskBarOrDirectlyExecute()
