@@ -66,9 +66,9 @@ namespace TaichiHome.Controls
 
         private void UpdateScale()
         {
-            CameraRotationStatusTB.FontSize = (double)(20 * StaticTools.PercentWidth);
-            FrontTB.FontSize = (double)(26 * StaticTools.PercentWidth);
-            RearTB.FontSize = (double)(26 * StaticTools.PercentWidth);
+            CameraRotationStatusTB.FontSize = 20 * StaticTools.PercentWidth;
+            FrontTB.FontSize = 26 * StaticTools.PercentWidth;
+            RearTB.FontSize = 26 * StaticTools.PercentWidth;
 
             CameraRotationStatusCTRL.UpdateImage();
         }
