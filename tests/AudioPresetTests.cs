@@ -27,6 +27,8 @@ namespace TaichiHome.Tests
             {
                 // The tile, when the root window shows.
                 Assert.True(BriveriaMaxxAudioManager.InitMaxxAudioManager());
+                // A second audio tile, while the first holds the library.
+                Assert.True(BriveriaMaxxAudioManager.InitMaxxAudioManager());
                 Assert.True(BriveriaMaxxAudioManager.RegisterChangeEvent(callback));
 
                 bool on = false;

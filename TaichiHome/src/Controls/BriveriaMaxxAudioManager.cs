@@ -51,8 +51,8 @@ namespace TaichiHome.Controls
                 }                
             } else
             {
-                // When an instance already exists, this branch never returns true and never sets
-                // the flag, so callers treat it as not initialized.
+                // An instance already exists, for example one that another audio tile holds: its
+                // library is kept, or loaded again, and its effects initialized once more.
                 try
                 {
                     if (false == _maxxAudioMgr.LoadMaxxAudioLibrary())
@@ -63,12 +63,6 @@ namespace TaichiHome.Controls
                     if (false == _maxxAudioMgr.InitWavesFX(""))
                     {
                         _maxxAudioMgr.ReleaseMaxxAudioLibrary();
-                        return false;
-                    }
-                    else
-                    {
-                        _maxxAudioMgr.ReleaseMaxxAudioLibrary();
-                        _maxxAudioMgr = null;
                         return false;
                     }
                 }
