@@ -1,7 +1,8 @@
 /*
  * Runs the dual-screen launch. The Run button hides the root window and makes sure the displays
- * are in extended mode. It then opens or finds Internet Explorer or Windows Photo Viewer, moves
- * that app's main window onto the second screen and turns on dual cursor mode before closing both
+ * are in extended mode. It then opens or finds the app, Internet Explorer or Windows Photo
+ * Viewer, picked on each row, places the first row's main window on the primary screen and moves
+ * the second row's onto the second screen, and turns on dual cursor mode before closing both
  * windows. When the displays are not yet extended, the switch runs on a background thread and
  * Start2Run is then queued back onto the UI thread, so window placement always happens on the
  * dispatcher thread after the mode change. The radio handlers keep each row to one choice, and a
@@ -151,7 +152,7 @@ namespace TaichiHome.Controls
 
         /// <summary>
         /// Called with true when the displays were already extended and with false after the
-        /// switch. Reads the radio buttons, starts or finds the second-row app, places the windows,
+        /// switch. Reads the radio buttons, starts or finds each row's app, places the windows,
         /// turns on dual cursor mode, then closes the root window and this one.
         /// </summary>
         private void Start2Run(bool obj)
@@ -169,6 +170,14 @@ namespace TaichiHome.Controls
             bool externalIE = RadioBtn_External_IE.IsChecked == true;
             bool externalPhoto = RadioBtn_External_Photo.IsChecked == true;
 
+            if (internalIE == true)
+            {
+                _internalProcess = RunIE();
+            }
+            if (internalPhoto == true)
+            {
+                _internalProcess = RunPhoto();
+            }
             if (externalIE == true)
             {
                 _externalProcess = RunIE();
@@ -179,7 +188,7 @@ namespace TaichiHome.Controls
             }
 
             // RunIE returns null when IE processes exist but none has a matching title, and then
-            // no window is moved to the second screen.
+            // that row's window is not moved.
             if (_externalProcess != null)
             {
                 SetProcessRect(true);
